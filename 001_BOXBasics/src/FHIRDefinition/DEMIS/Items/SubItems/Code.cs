@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+
+namespace BOXBasics.FHIRDefinition.DEMIS.Items.SubItems
+{
+    /// <summary>
+    /// Set either the coding list or the text; the other stays null.
+    /// </summary>
+    public class Code
+    {
+        public Code(List<Coding> coding)
+        {
+            this.coding = coding ?? throw new ArgumentNullException(nameof(coding));
+        }
+
+        public Code(string text)
+        {
+            this.text = text ?? throw new ArgumentNullException(nameof(text));
+        }
+
+        public string text { get; }
+        public List<Coding> coding { get; }
+    }
+}

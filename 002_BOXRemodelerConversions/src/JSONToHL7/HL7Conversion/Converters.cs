@@ -1,0 +1,111 @@
+using System;
+using BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
+using BOXBasics.JSONDefinition;
+using BOXBasics.JSONDefinition.JSON_datadetail;
+using BOXBasics.JSONDefinition.JSON_enums;
+using BOXBasics.JSONDefinition.Results_datadetail;
+
+namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
+{
+    public class Converters
+    {
+        public static string IsNumeric { get; } = "IsNumeric";
+        public static string IsAlphaNumeric { get; } = "IsAlphaNumeric";
+        public static string IsDate { get; } = "IsDate";
+        public static string IsFloat { get; } = "IsFloat";
+        /// <summary>
+        /// Returns null when the value fails its type filter: IsFloat needs a parsable number,
+        /// IsAlphaNumeric rejects one, e.g. "3.5". Other types pass unchanged.
+        /// </summary>
+        public string FilterType(string contentInfo, string value)
+        {
+            if (contentInfo == IsFloat && !IsDouble(value))
+            {
+                return null!;
+            }
+
+            if (contentInfo == IsAlphaNumeric && IsDouble(value))
+            {
+                return null!;
+            }
+            return value;
+        }
+
+        public bool IsDouble(string text)
+        {
+            // Null, empty or whitespace text counts as not numeric.
+            if (string.IsNullOrWhiteSpace(text))
+            {
+                return false;
+            }
+
+            // Parsing uses the current culture, so "3,5" may or may not parse depending on it.
+            return double.TryParse(text, out _);
+        }
+
+        public string ConvertJobStatus(jobStatus jobStatus)
+        {
+            switch (jobStatus)
+            {
+                case jobStatus.canceled:
+                    return "E";
+                case jobStatus.needsMaterial:
+                    return "T";
+                case jobStatus.opened:
+                    return "V";
+                case jobStatus.printed:
+                    return "A";
+                case jobStatus.unknown:
+                    return "N";
+            }
+
+            // Any job status not listed above throws rather than mapping to a code.
+            throw new InvalidOperationException();
+        }
+
+        public string GetAccountingType(jobAccountingType accountingType)
+        {
+            Converters converters = new Converters();
+            return converters.GetPayrollCategory(accountingType);
+        }
+
+        public string GetTestStatus(parameterStatus parameterStatus)
+        {
+            switch (parameterStatus)
+            {
+                case parameterStatus.generated:
+                    return "K";
+                case parameterStatus.generatedByUser:
+                    return "F";
+                default:
+                    // Statuses other than the two generated ones map to an empty string.
+                    return String.Empty;
+            }
+        }
+
+        private string GetScaleOfFees(jobAccountingType accountingType)
+        {
+            switch (accountingType)
+            {
+                case jobAccountingType.normal:
+                    return "1";
+                default:
+                    return "nicht gesetzt";
+            }
+        }
+
+        private string GetPayrollCategory(jobAccountingType accountingType)
+        {
+            switch (accountingType)
+            {
+                case jobAccountingType.normal:
+                    return "K";
+            }
+
+            // Every accounting type except normal falls through to this fixed text.
+            return "nicht gesetzt";
+        }
+    }
+
+
+}
