@@ -1,7 +1,7 @@
 using BOXBasics.JSONContent;
 using BOXBasics.JSONDefinition;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodeler.Conversions.SharedFunctions;
 using BOXRemodeler.Conversions.VAULTToJSON;
 using Microsoft.Data.SqlClient;
@@ -78,7 +78,7 @@ namespace BOXRemodeler.Conversions {
 
             //Protokolle setzen:
             prot.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
-            prot.prot_type = protocolTypes.BOXjsonCreation;
+            prot.prot_type = protocolTypes.INPUT;
             prot.prot_time = DateTime.Now;
             var ver = Assembly.GetExecutingAssembly().GetName().Version;
             if(ver != null)
@@ -100,7 +100,7 @@ namespace BOXRemodeler.Conversions {
                     new SqlParameter("@StatKrzl", statKrzl),
                     new SqlParameter("@isEndBef", isEndBef),
                     new SqlParameter("@isPAS", isPAS),
-                    new SqlParameter("@isMibi", mainHead.main_LabType == jobLabType.MIBI)
+                    new SqlParameter("@isMibi", mainHead.main_LabType == jobLabType.Microbiology)
                 );
 
                 foreach(VAULT_routData rDat in routingTbl) {
@@ -112,7 +112,7 @@ namespace BOXRemodeler.Conversions {
                     switch(rDat.BefArt) {
                         case "DIGITAL":
                             if(rDat.BefSubArt == "H&S") {
-                                jRoute.route_type = routingTypes.rt_storageDir;
+                                jRoute.route_type = routingTypes.DIGITAL;
                                 // A storage route counts as executed at creation time.
                                 jRoute.route_executed = DateTime.Now;
                             }
@@ -123,25 +123,25 @@ namespace BOXRemodeler.Conversions {
                             hasRouting = true;
                             break;
                         case "FAX":
-                            jRoute.route_type = routingTypes.RT_Fax;
+                            jRoute.route_type = routingTypes.FAX;
                             jRoute.route_receiverdetail = rDat.FaxNr;
                             hasRouting = true;
                             break;
                         case "PRINT":
-                            jRoute.route_type = routingTypes.RT_Print;
+                            jRoute.route_type = routingTypes.PRINT;
                             hasRouting = true;
                             break;
                         case "STATPRINTBOX":
-                            jRoute.route_type = routingTypes.RT_StatPrint;
+                            jRoute.route_type = routingTypes.STATPRINT;
                             jRoute.route_receiverdetail = rDat.Printer;
                             hasRouting = true;
                             break;
                         case "TEL":
-                            jRoute.route_type = routingTypes.RT_Tel;
+                            jRoute.route_type = routingTypes.TEL;
                             hasRouting = true;
                             break;
                         case "GWDIGITAL":
-                            jRoute.route_type = routingTypes.RT_MeCEN;
+                            jRoute.route_type = routingTypes.GWDIGITAL;
                             jRoute.route_subtype = rDat.BefSubArt;
                             hasRouting = true;
                             break;
@@ -163,9 +163,9 @@ namespace BOXRemodeler.Conversions {
 
                 // Whenever any route exists, a storage route is guaranteed at the front. It
                 // borrows the layout of the first route and is marked as not station-bound.
-                if(routings.Count > 0 && routings.All(x => x.route_type != routingTypes.rt_storageDir)) {
+                if(routings.Count > 0 && routings.All(x => x.route_type != routingTypes.DIGITAL)) {
                     routings.Insert(0, new JSON_routing{
-                        route_type = routingTypes.rt_storageDir,
+                        route_type = routingTypes.DIGITAL,
                         route_executed = DateTime.Now,
                         route_layout = routings[0].route_layout,
                         route_byStat = false,
@@ -177,7 +177,7 @@ namespace BOXRemodeler.Conversions {
 
             // Parking and merging happen only for microbiology orders whose head row asks for
             // cumulation. Every other report is returned as built.
-            if(mainHead.main_LabType != jobLabType.MIBI || !needsKumu) return jsonString;
+            if(mainHead.main_LabType != jobLabType.Microbiology || !needsKumu) return jsonString;
 
             var parkedJSONs = jsonPark.FromSqlRaw("SELECT * FROM db_box.BOXJsonPark WHERE AuftragsID = @AuftragsID ORDER BY PrbIndex",
                 new SqlParameter("@AuftragsID", auftragsID)
@@ -221,7 +221,7 @@ namespace BOXRemodeler.Conversions {
                     // report becomes partial, even when the current one is final.
                     case "T":
                         //Da der aktuelle Befund nicht in der DB steht, ist er hier noch als Endbefund.
-                        mainHead.main_jobStatus = jobStatus.Partial;
+                        mainHead.main_jobStatus = jobStatus.partialReport;
                         mainHead.main_jobStatustext = "Teilbefund";
                         jsonString.SetHeadData(mainHead, true);
                         break;
@@ -264,7 +264,7 @@ namespace BOXRemodeler.Conversions {
             jsonString.SetHeadData(mainHead, true);
             // Billing is dropped for a merged partial report. When the report is final, it carries
             // the billing items of all merged samples.
-            jsonString.SetAccData(mainHead.main_jobStatus == jobStatus.Partial ? null : mergedacc);
+            jsonString.SetAccData(mainHead.main_jobStatus == jobStatus.partialReport ? null : mergedacc);
             jsonString.SetPrbData(mergedsample);
             jsonString.SetContData(mergedcontent);
 
@@ -430,14 +430,14 @@ namespace BOXRemodeler.Conversions {
                 jMain.main_jobType = item.jobType;
 
                 jMain.main_AccType = item.AufArt switch {
-                    "K" => jobAccountingType.SelfLiquidation,
-                    "V" => jobAccountingType.Clearing,
-                    "P" => jobAccountingType.PrivateBilling,
-                    "L" => jobAccountingType.GoodBilling,
-                    "I" => jobAccountingType.Insurance,
-                    "H" => jobAccountingType.HelpMed,
-                    "M" => jobAccountingType.Mediation,
-                    _ => jobAccountingType.Unknown
+                    "K" => jobAccountingType.GKVFA,
+                    "V" => jobAccountingType.Selektiv,
+                    "P" => jobAccountingType.PKVFA,
+                    "L" => jobAccountingType.GKVLG,
+                    "I" => jobAccountingType.IgeL,
+                    "H" => jobAccountingType.ASV,
+                    "M" => jobAccountingType.customer,
+                    _ => jobAccountingType.unknown
                 };
 
                 // A LabArt that is not listed keeps the lab type's current value rather than
@@ -445,13 +445,13 @@ namespace BOXRemodeler.Conversions {
                 if (item.LabArt != "")
                     jMain.main_LabType = item.LabArt switch {
                         "BS" => jobLabType.MedicalCheckup, //Gesundheitcheckup
-                        "MI" => jobLabType.MIBI, // Mibi/LG-Übernahme
+                        "MI" => jobLabType.Microbiology, // Mibi/LG-Übernahme
                         "FO" => jobLabType.toxical, // Forensik
                         _ => jMain.main_LabType,//meistens hier F
                     };
                 // The cytology flag overrides whatever lab type LabArt set.
                 if (item.ZytoReport)
-                    jMain.main_LabType = jobLabType.ZYTO;
+                    jMain.main_LabType = jobLabType.Cytology;
 
                 jMain.main_patTherapy = item.TherapieT;
                 jMain.main_patDiagnosis = item.DiagnoseT;
@@ -461,31 +461,31 @@ namespace BOXRemodeler.Conversions {
 
                 //Eilig und wenn Eilig auch Notfall? Kommen hier als Flag. Bei Notfall ist auch Eilig gesetzt.
                 if (item.Notfall)//wichtiger
-                    jMain.main_UrgencyStatus = urgencyStatus.Emergency;
+                    jMain.main_UrgencyStatus = urgencyStatus.emergency;
                 else if (item.Eilig)
-                    jMain.main_UrgencyStatus = urgencyStatus.Fast;
-                else jMain.main_UrgencyStatus = urgencyStatus.Normal;
+                    jMain.main_UrgencyStatus = urgencyStatus.urgent;
+                else jMain.main_UrgencyStatus = urgencyStatus.regular;
 
                 // An explicit befTyp from the caller overrides the report type stored in the
                 // database.
                 switch (befTyp == "" ? item.BefTyp : befTyp) {
                     case "E"://Endbefund
-                        jMain.main_jobStatus = jobStatus.Final;
+                        jMain.main_jobStatus = jobStatus.fullReport;
                         jMain.main_jobStatustext = "Endbefund";
                         // Both final and additional reports count as final for the routing lookup.
                         isEndBef = true;
                         break;
                     case "T"://Teilbefund
-                        jMain.main_jobStatus = jobStatus.Partial;
+                        jMain.main_jobStatus = jobStatus.partialReport;
                         jMain.main_jobStatustext = "Teilbefund";
                         break;
                     case "N":
-                        jMain.main_jobStatus = jobStatus.Additional;
+                        jMain.main_jobStatus = jobStatus.revisedReport;
                         jMain.main_jobStatustext = "Nachtragsbefund";
                         isEndBef = true;
                         break;
                     default:
-                        jMain.main_jobStatus = jobStatus.Unknown;
+                        jMain.main_jobStatus = jobStatus.emptyReport;
                         jMain.main_jobStatustext = "";
                         break;
                 }
@@ -691,19 +691,19 @@ namespace BOXRemodeler.Conversions {
 
                     //Stornierung statt gesetzt:
                     if(dbCont.storniert == true) {
-                        jCont.scont_status = parameterStatus.aborted;
+                        jCont.scont_status = parameterStatus.canceled;
                     }
                     else {
                         //Als Fertig gesetzt
                         if(dbCont.isDone == true) {
-                            jCont.scont_status = parameterStatus.final;
+                            jCont.scont_status = parameterStatus.reported;
                         }
                         else if(dbCont.isDone == false) {
-                            jCont.scont_status = parameterStatus.partial_final;
+                            jCont.scont_status = parameterStatus.unreported;
                         }
                         else {
                             if(dbCont.Aktiv==false)
-                                jCont.scont_status = parameterStatus.ignored;
+                                jCont.scont_status = parameterStatus.hidden;
                         }
                     }
 

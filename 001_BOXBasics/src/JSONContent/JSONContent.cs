@@ -307,7 +307,7 @@ namespace BOXBasics.JSONContent
                 {
                     // The prefix before the first dot picks which collection is scanned per item.
                     // Both the full_* and the JSON_* names are accepted.
-                    if (jcondition.ContentName.Split(".")[0] == "full_singlecont" || jcondition.ContentName.Split(".")[0] == "JSON_singlecont")
+                    if (jcondition.ContentName.Split(".")[0] == "full_singlecont" || jcondition.ContentName.Split(".")[0] == "JSON_snglcontent")
                     {
                         findContents=true;
                     }
@@ -552,10 +552,10 @@ namespace BOXBasics.JSONContent
             string[] newContParts = newContent?.Split(".");
             Object newCont = null;
             // A value of the form "prefix.property" is treated as a field reference and replaced
-            // by that field's current value, or "" if it cannot be resolved.
+            // by that field's current value, kept as it is when it names no field (a scaled "5.0").
             if (newContParts.Length == 2)
             {
-                newCont = getContent(jCont, jSngl, jSample, jAcc, newContent).ToString();
+                newCont = getContent(jCont, jSngl, jSample, jAcc, newContent, true)?.ToString();
             }
             if (newCont == null)
                 newCont = newContent;

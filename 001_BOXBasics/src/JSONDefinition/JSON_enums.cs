@@ -21,7 +21,8 @@ namespace BOXBasics.JSONDefinition {
             /// Routing is held here until the client itself starts it again.
             /// </summary>
             DIGITALHOLD,    // is activated by cleint - everything stopped before the client starts the routing againe
-            NOTIFICATION    // Notify one or more recipients via email
+            NOTIFICATION,   // Notify one or more recipients via email
+            rt_Unknown      // digital routing of a subtype the gateway doesn't know
         };
         /// <summary>
         /// No member is given an explicit value, so appending at the end is the only change that
@@ -51,7 +52,10 @@ namespace BOXBasics.JSONDefinition {
             fullReport,
             revisedReport,
             specialReport,
-            preliminaryReport
+            preliminaryReport,
+            Canceled,
+            Rejected,
+            Sending
         }
 
 
@@ -83,7 +87,9 @@ namespace BOXBasics.JSONDefinition {
             Cytology,
             Pathology,
             Hygiene,
-            NonMedical
+            NonMedical,
+            MedicalCheckup,
+            toxical
         }
 
         /// <summary>
@@ -101,7 +107,8 @@ namespace BOXBasics.JSONDefinition {
             hidden,
             changed,
             canceled,
-            originLine
+            originLine,
+            sending
         }
 
         /// <summary>
@@ -156,7 +163,8 @@ namespace BOXBasics.JSONDefinition {
             waters,
             swab,
             waistwater,
-            solidStates
+            solidStates,
+            notproduced
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using BOXBasics.ConversionDefinition.Conversion_datadetail;
-using BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
+using static BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
 using BOXBasics.JSONContent;
 using BOXBasics.JSONDefinition;
 using BOXBasics.JSONDefinition.JSON_datadetail;

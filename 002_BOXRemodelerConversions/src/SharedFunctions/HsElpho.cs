@@ -96,9 +96,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
 
             using var memory = new MemoryStream();
             image?.Save(memory, format ?? ImageFormat.Png);
-            // GetBuffer returns the whole internal buffer, which can be longer than the written
-            // data.
-            return memory.GetBuffer();
+            return memory.ToArray();
         }
     }
 }

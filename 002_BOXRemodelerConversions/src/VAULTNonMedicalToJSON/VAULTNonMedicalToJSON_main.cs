@@ -85,7 +85,7 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
             // The last argument is true for any non-empty prbID, including "|ANY|".
             jsonContent.SetContData(getJSONContentDetail(auftragsID, prbID, (prbID != "")));
             protCont.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
-            protCont.prot_type = JSON_enums.protocolTypes.Info;
+            protCont.prot_type = JSON_enums.protocolTypes.INPUT;
             protCont.prot_time = DateTime.Now;
             // The protocol text names the running assembly's version, so each report records which
             // build produced it.
@@ -140,8 +140,8 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
                     mainDetail.main_OriginSubID = jobDetail.LabSubGuid.ToString();
                     
                 
-                mainDetail.main_AccType = JSON_enums.jobAccountingType.None;
-                mainDetail.main_LabType = JSON_enums.jobLabType.other;
+                mainDetail.main_AccType = JSON_enums.jobAccountingType.unknown;
+                mainDetail.main_LabType = JSON_enums.jobLabType.NonMedical;
                 mainDetail.main_UrgencyStatus = JSON_enums.urgencyStatus.regular;
 
                 mainDetail.main_aufDate = jobDetail.AufDatum;
@@ -150,7 +150,7 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
 
                 // Only the status "EB" marks the order as whole. Every other value, including an
                 // empty one, reports it as missing.
-                mainDetail.main_jobStatus = (jobDetail.PBStatus == "EB") ? JSON_enums.jobStatus.whole : JSON_enums.jobStatus.missing;
+                mainDetail.main_jobStatus = (jobDetail.PBStatus == "EB") ? JSON_enums.jobStatus.fullReport : JSON_enums.jobStatus.partialReport;
                 mainDetail.main_jobStatustext = jobDetail.PBStatusText;
 
                 JSON_customer cust = new JSON_customer
@@ -222,15 +222,15 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
                 }
                 else if (nonMedTypeText.ToLower().Contains("abwasser"))
                 {
-                    nonMedType = JSON_enums.nonMedicalType.wastewater;
+                    nonMedType = JSON_enums.nonMedicalType.waistwater;
                 }
                 else if (nonMedTypeText.ToLower().Contains("wasser"))
                 {
-                    nonMedType = JSON_enums.nonMedicalType.water;
+                    nonMedType = JSON_enums.nonMedicalType.waters;
                 }
                 else if(nonMedTypeText.ToLower().Contains("feststoffe"))
                 {
-                    nonMedType = JSON_enums.nonMedicalType.solids;
+                    nonMedType = JSON_enums.nonMedicalType.solidStates;
                 }
                 else
                 {
@@ -307,39 +307,39 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
                     nonMed_nonMedicalType = nonMedType,
                     nonMed_orderDescription = nonMedTypeText,
                     nonMed_sampleStatus = (probDetail.BearbStatus == "K") ?
-                                            JSON_enums.nonMedicalSampleStatus.K :
+                                            JSON_enums.nonMedicalSampleStatus.noContent :
                                             (probDetail.BearbStatus == "U") ?
-                                            JSON_enums.nonMedicalSampleStatus.U :
+                                            JSON_enums.nonMedicalSampleStatus.notStarted :
                                             (probDetail.BearbStatus == "P") ?
-                                            JSON_enums.nonMedicalSampleStatus.I :
+                                            JSON_enums.nonMedicalSampleStatus.inCheck :
                                             (probDetail.BearbStatus == "I") ?
-                                            JSON_enums.nonMedicalSampleStatus.I :
+                                            JSON_enums.nonMedicalSampleStatus.inEdit :
                                             (probDetail.BearbStatus == "T") ?
-                                            JSON_enums.nonMedicalSampleStatus.T :
+                                            JSON_enums.nonMedicalSampleStatus.partiallyDone :
                                             (probDetail.BearbStatus == "F") ?
-                                            JSON_enums.nonMedicalSampleStatus.F :
+                                            JSON_enums.nonMedicalSampleStatus.done :
                                             (probDetail.BearbStatus == "B") ?
-                                            JSON_enums.nonMedicalSampleStatus.B :
+                                            JSON_enums.nonMedicalSampleStatus.reported :
                                             (probDetail.BearbStatus == "R") ?
-                                            JSON_enums.nonMedicalSampleStatus.R :
-                                            JSON_enums.nonMedicalSampleStatus.P,
+                                            JSON_enums.nonMedicalSampleStatus.billed :
+                                            JSON_enums.nonMedicalSampleStatus.inCheck,
                     nonMed_jobStatus = (probDetail.BearbStatus == "K") ?
-                                            JSON_enums.jobStatus.neutral :
+                                            JSON_enums.jobStatus.emptyReport :
                                             (probDetail.BearbStatus == "U") ?
-                                            JSON_enums.jobStatus.neutral :
+                                            JSON_enums.jobStatus.emptyReport :
                                             (probDetail.BearbStatus == "P") ?
-                                            JSON_enums.jobStatus.neutral :
+                                            JSON_enums.jobStatus.emptyReport :
                                             (probDetail.BearbStatus == "I") ?
-                                            JSON_enums.jobStatus.neutral :
+                                            JSON_enums.jobStatus.emptyReport :
                                             (probDetail.BearbStatus == "T") ?
-                                            JSON_enums.jobStatus.missing :
+                                            JSON_enums.jobStatus.partialReport :
                                             (probDetail.BearbStatus == "F") ?
-                                            JSON_enums.jobStatus.missing :
+                                            JSON_enums.jobStatus.partialReport :
                                             (probDetail.BearbStatus == "B") ?
-                                            JSON_enums.jobStatus.whole :
+                                            JSON_enums.jobStatus.fullReport :
                                             (probDetail.BearbStatus == "R") ?
-                                            JSON_enums.jobStatus.whole :
-                                            JSON_enums.jobStatus.neutral
+                                            JSON_enums.jobStatus.fullReport :
+                                            JSON_enums.jobStatus.emptyReport
                 };
 
                 jsonSingleSampleDetail.Add(jsonSample);
@@ -401,18 +401,18 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
                     {
                         if (vaultContDetail.isDone == true)
                         {
-                            jsonContDetail.scont_status = JSON_enums.parameterStatus.freigegeben;
+                            jsonContDetail.scont_status = JSON_enums.parameterStatus.reported;
                         }
                         else
                         {
-                            jsonContDetail.scont_status = JSON_enums.parameterStatus.active;
+                            jsonContDetail.scont_status = JSON_enums.parameterStatus.unreported;
                         }
                     }
                     else
                     {
                         if (vaultContDetail.Aktiv == false)
                         {
-                            jsonContDetail.scont_status = JSON_enums.parameterStatus.inactive;
+                            jsonContDetail.scont_status = JSON_enums.parameterStatus.hidden;
                         }
                     }
 

@@ -1,4 +1,4 @@
-using BOXBasics.JSONDefinition.JSON_enums;
+using static BOXBasics.JSONDefinition.JSON_enums;
 using BOXRemodeler.Conversions.JSONToConversion.LDTConversion;
 using System;
 
@@ -45,20 +45,20 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             // Unmapped job statuses throw instead of producing an empty code.
             switch (jobStatus)
             {
-                case jobStatus.FINAL:
+                case jobStatus.fullReport:
                     return "E";
 
-                case jobStatus.INPROCESS:
+                case jobStatus.partialReport:
                     return "T";
 
-                case jobStatus.BLANK:
-                case jobStatus.INCOMPLETE:
+                case jobStatus.emptyReport:
+                case jobStatus.preliminaryReport:
                     return "V";
 
-                case jobStatus.CERTIFIED:
+                case jobStatus.specialReport:
                     return "A";
 
-                case jobStatus.PRELIM:
+                case jobStatus.revisedReport:
                     return "N";
 
                 default:
@@ -90,10 +90,10 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
         {
             switch (parameterStatus)
             {
-                case BOXBasics.JSONDefinition.JSON_enums.parameterStatus.SCHEDULED: // Geplant
+                case BOXBasics.JSONDefinition.JSON_enums.parameterStatus.unreported: // Geplant
                     return "K";
 
-                case parameterStatus.FINAL: // Final
+                case parameterStatus.reported: // Final
                     return "F";
             }
             // Statuses other than SCHEDULED and FINAL yield an empty string instead of a code.
@@ -105,19 +105,19 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
         {
             switch (accountingType)
             {
-                case jobAccountingType.GEBUEHRENORDNUNG:
-                case jobAccountingType.EBM_23211:
-                case jobAccountingType.INSTITUTSKENNZEICHEN:
-                case jobAccountingType.GOAE_90050:
+                case jobAccountingType.GKVFA:
+                case jobAccountingType.GKVLG:
+                case jobAccountingType.GKVFApraev:
+                case jobAccountingType.GKVLGpraev:
                     return "1";
 
-                case jobAccountingType.PRIVATLIQUIDAT:
-                case jobAccountingType.GKAS_AOK:
-                case jobAccountingType.GKV_7401S:
-                case jobAccountingType.BG_74010S:
+                case jobAccountingType.PKVFA:
+                case jobAccountingType.PKVLG:
+                case jobAccountingType.Selektiv:
+                case jobAccountingType.BG:
                     return "3";
 
-                case jobAccountingType.DTAUSMARKER:
+                case jobAccountingType.IgeL:
                     return "4";
 
                 default:
@@ -130,31 +130,31 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
         {
             switch (accountingType)
             {
-                case jobAccountingType.EBM_23211:
+                case jobAccountingType.GKVLG:
                     return "9";
 
-                case jobAccountingType.GEBUEHRENORDNUNG:
+                case jobAccountingType.GKVFA:
                     return "1";
 
-                case jobAccountingType.GOAE_90050:
+                case jobAccountingType.GKVLGpraev:
                     return "10";
 
-                case jobAccountingType.INSTITUTSKENNZEICHEN:
+                case jobAccountingType.GKVFApraev:
                     return "2";
 
-                case jobAccountingType.PRIVATLIQUIDAT:
+                case jobAccountingType.PKVFA:
                     return "3";
 
-                case jobAccountingType.GKAS_AOK:
+                case jobAccountingType.PKVLG:
                     return "4";
 
-                case jobAccountingType.GKV_7401S:
+                case jobAccountingType.Selektiv:
                     return "6";
 
-                case jobAccountingType.BG_74010S:
+                case jobAccountingType.BG:
                     return "7";
 
-                case jobAccountingType.DTAUSMARKER:
+                case jobAccountingType.IgeL:
                     // DTAUSMARKER and any unlisted type share code "7" with BG_74010S in LDT3.
                     return "7";
 
@@ -166,18 +166,18 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
         {
             switch (accountingType)
             {
-                case jobAccountingType.GEBUEHRENORDNUNG:
-                case jobAccountingType.EBM_23211:
-                case jobAccountingType.INSTITUTSKENNZEICHEN:
-                case jobAccountingType.GOAE_90050:
+                case jobAccountingType.GKVFA:
+                case jobAccountingType.GKVLG:
+                case jobAccountingType.GKVFApraev:
+                case jobAccountingType.GKVLGpraev:
                     return "K";
 
-                case jobAccountingType.PRIVATLIQUIDAT:
-                case jobAccountingType.GKAS_AOK:
+                case jobAccountingType.PKVFA:
+                case jobAccountingType.PKVLG:
                     return "P";
 
-                case jobAccountingType.GKV_7401S:
-                case jobAccountingType.BG_74010S:
+                case jobAccountingType.Selektiv:
+                case jobAccountingType.BG:
                     return "E";
 
                 default:
@@ -189,20 +189,20 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
         {
             switch (accountingType)
             {
-                case jobAccountingType.GEBUEHRENORDNUNG:
-                case jobAccountingType.EBM_23211:
-                case jobAccountingType.INSTITUTSKENNZEICHEN:
-                case jobAccountingType.GOAE_90050:
+                case jobAccountingType.GKVFA:
+                case jobAccountingType.GKVLG:
+                case jobAccountingType.GKVFApraev:
+                case jobAccountingType.GKVLGpraev:
                     return "0";
 
-                case jobAccountingType.PRIVATLIQUIDAT:
-                case jobAccountingType.GKAS_AOK:
+                case jobAccountingType.PKVFA:
+                case jobAccountingType.PKVLG:
                     // In LDT3, private and GKAS_AOK share code "3" with GKV and BG, and unlisted
                     // types fall back to "4".
                     return "3";
 
-                case jobAccountingType.GKV_7401S:
-                case jobAccountingType.BG_74010S:
+                case jobAccountingType.Selektiv:
+                case jobAccountingType.BG:
                     return "3";
 
                 default:

@@ -9,17 +9,15 @@ using BOXBasics.SubLabs;
 using BOXBasics.JSONDefinition.JSON_datadetail;
 using BOXRemodeler.Conversions.SharedFunctions;
 using BOXBasics.JSONContent;
-using BOXRemodeler.Conversions.SharedFunctions.JSONShared;
 using TimeZoneConverter;
 using GraphQL;
 using System.Reflection;
 using BOXBasics;
 using static BOXBasics.JSONDefinition.JSON_enums;
 using static BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
-using BOXRemodeler.Conversions.SharedFunctions.LDTShared.LDTRows;
+using static BOXRemodeler.Conversions.SharedFunctions.LDTShared.LDTRows;
 using System.Security.Cryptography;
-using BOXRemodeler.Conversions.SharedFunctions.LDTShared;
-using BOXRemodeler.Conversions.JSONToConversion.JSONConversion;
+using static BOXRemodeler.Conversions.SharedFunctions.LDTShared;
 
 namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 {
@@ -295,8 +293,8 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                 // The certificate string changes depending on the current date.
                 case "KVZERT": return DateTime.Now.Date >= new DateTime(2023, 04, 01) ? "X/43/2304/36/613" : "X/43/2002/38/613";
                 case "LDT2SATZ":
-                    if (jCont.full_maindetail.main_LabType == jobLabType.doctor) return "8203";
-                    if (jCont.full_maindetail.main_AccType == jobAccountingType.DB || jCont.full_maindetail.main_AccType == jobAccountingType.DBAll || jCont.full_maindetail.main_AccType == jobAccountingType.Quartal) return "8202";
+                    if (jCont.full_maindetail.main_LabType == jobLabType.Microbiology) return "8203";
+                    if (jCont.full_maindetail.main_AccType == jobAccountingType.GKVLG || jCont.full_maindetail.main_AccType == jobAccountingType.PKVLG || jCont.full_maindetail.main_AccType == jobAccountingType.GKVLGpraev) return "8202";
                     return "8201";
                 case "DOCID": return jCont.Id.ToString();
                 case "MODULE": return _exportingModule;
@@ -316,7 +314,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                     }
                     else if (jField == "LDT")
                     {
-                        return (jCont.full_maindetail.main_LabType == jobLabType.doctor) ? "8203" : (jCont.full_maindetail.main_AccType == jobAccountingType.DB || jCont.full_maindetail.main_AccType == jobAccountingType.DBAll || jCont.full_maindetail.main_AccType == jobAccountingType.Quartal) ? "8202" : "8201";
+                        return (jCont.full_maindetail.main_LabType == jobLabType.Microbiology) ? "8203" : (jCont.full_maindetail.main_AccType == jobAccountingType.GKVLG || jCont.full_maindetail.main_AccType == jobAccountingType.PKVLG || jCont.full_maindetail.main_AccType == jobAccountingType.GKVLGpraev) ? "8202" : "8201";
                     }
                     else
                     {
@@ -514,10 +512,10 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                             switch (valueDyn)
                             {
                                 case DateTime valTime: hstring = DateTimeToString(valTime, removeKey); break;
-                                case sexEnum valEnum: hstring = (removeKey == "NUM") ? (valEnum == sexEnum.male ? "1" : (valEnum == sexEnum.female ? "2" : "0")) : valEnum.ToString().ToUpper(); break;
+                                case sexEnum valEnum: hstring = (removeKey == "NUM") ? (valEnum == sexEnum.M ? "1" : (valEnum == sexEnum.W ? "2" : "0")) : valEnum.ToString().ToUpper(); break;
                                 case jobStatus valEnum: hstring = isLdt3Export ? ((valEnum == jobStatus.Canceled || valEnum == jobStatus.Rejected || valEnum == jobStatus.Sending) ? "2" : "1") : ldtConvert.ConvertJobStatus(valEnum); break;
                                 case jobAccountingType valEnum: hstring = isLdt3Export ? ldtConvert.GetAccountingTypeLdt3(constrCont.LDTField, valEnum) : ldtConvert.GetAccountingType(constrCont.LDTField, valEnum); break;
-                                case parameterStatus valEnum: hstring = isLdt3Export ? (valEnum == parameterStatus.validated ? "06" : (valEnum == parameterStatus.completed_conducted ? "12" : (valEnum == parameterStatus.cancelled ? "08" : (valEnum == parameterStatus.running ? "12" : (valEnum == parameterStatus.sending ? "02" : (valEnum == parameterStatus.deleted ? "01" : "01" )))))) : ldtConvert.GetTestStatus(valEnum); break;
+                                case parameterStatus valEnum: hstring = isLdt3Export ? (valEnum == parameterStatus.reported ? "06" : (valEnum == parameterStatus.changed ? "12" : (valEnum == parameterStatus.canceled ? "08" : (valEnum == parameterStatus.unreported ? "12" : (valEnum == parameterStatus.sending ? "02" : (valEnum == parameterStatus.originLine ? "01" : "01" )))))) : ldtConvert.GetTestStatus(valEnum); break;
                                 // NUMERIC and NONNUMERIC are filters, not extraction patterns. Any
                                 // other key is passed to RegexHelper, and the raw string is used
                                 // if nothing matches.
@@ -1060,7 +1058,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                         scont_krzl = current.scont_origin.scontOrigin_originShort,
                         scont_clrName = current.scont_origin.scontOrigin_originName,
                         scont_prbindx = current.scont_prbindx,
-                        scont_status = isLdt3Export ? parameterStatus.deleted : parameterStatus.validated,
+                        scont_status = isLdt3Export ? parameterStatus.originLine : parameterStatus.reported,
                         scont_result = isLdt3Export ? "!!IGNORERESULT!!": string.Empty,
                         scont_reflow = string.Empty,
                         scont_refhigh = string.Empty,
@@ -1109,7 +1107,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                 // Lab type doctor switches on the field renaming from MIBIFieldReplace. That
                 // dictionary has to be set in the scheme, or the row builder fails and the row is
                 // dropped.
-                isMibiJob = jFull.full_maindetail.main_LabType == jobLabType.doctor;
+                isMibiJob = jFull.full_maindetail.main_LabType == jobLabType.Microbiology;
             }
             catch
             {

@@ -1,9 +1,8 @@
 using System;
-using BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
+using static BOXBasics.ConversionDefinition.Conversion_datadetail.Conversion_enums;
 using BOXBasics.JSONDefinition;
 using BOXBasics.JSONDefinition.JSON_datadetail;
-using BOXBasics.JSONDefinition.JSON_enums;
-using BOXBasics.JSONDefinition.Results_datadetail;
+using static BOXBasics.JSONDefinition.JSON_enums;
 
 namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
 {
@@ -47,15 +46,15 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
         {
             switch (jobStatus)
             {
-                case jobStatus.canceled:
+                case jobStatus.fullReport:
                     return "E";
-                case jobStatus.needsMaterial:
+                case jobStatus.partialReport:
                     return "T";
-                case jobStatus.opened:
+                case jobStatus.preliminaryReport:
                     return "V";
-                case jobStatus.printed:
+                case jobStatus.specialReport:
                     return "A";
-                case jobStatus.unknown:
+                case jobStatus.revisedReport:
                     return "N";
             }
 
@@ -73,9 +72,9 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
         {
             switch (parameterStatus)
             {
-                case parameterStatus.generated:
+                case parameterStatus.unreported:
                     return "K";
-                case parameterStatus.generatedByUser:
+                case parameterStatus.reported:
                     return "F";
                 default:
                     // Statuses other than the two generated ones map to an empty string.
@@ -87,7 +86,7 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
         {
             switch (accountingType)
             {
-                case jobAccountingType.normal:
+                case jobAccountingType.GKVFA:
                     return "1";
                 default:
                     return "nicht gesetzt";
@@ -98,7 +97,7 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
         {
             switch (accountingType)
             {
-                case jobAccountingType.normal:
+                case jobAccountingType.GKVFA:
                     return "K";
             }
 
