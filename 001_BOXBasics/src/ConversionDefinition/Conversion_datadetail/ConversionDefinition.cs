@@ -125,28 +125,29 @@ namespace BOXBasics.ConversionDefinition.Conversion_datadetail
 
     /// <summary>
     /// One row of an LDT scheme: the field, where its content comes from and how it is converted.
+    /// The converter splits and compares the strings, so they read "" when not set.
     /// </summary>
     public class ConversionLDT_snglData
     {
-        private string int_LDTField;
+        private string int_LDTField = "";
         public string LDTField
         {
             get { return int_LDTField; }
-            set { int_LDTField = value; }
+            set { int_LDTField = (string.IsNullOrEmpty(value) ? "" : value); }
         }
 
-        private string int_LDTContent;
+        private string int_LDTContent = "";
         public string LDTContent
         {
             get { return int_LDTContent; }
-            set { int_LDTContent = value; }
+            set { int_LDTContent = (string.IsNullOrEmpty(value) ? "" : value); }
         }
 
-        private string int_LDTContentInfo;
+        private string int_LDTContentInfo = "";
         public string LDTContentInfo
         {
             get { return int_LDTContentInfo; }
-            set { int_LDTContentInfo = value; }
+            set { int_LDTContentInfo = (string.IsNullOrEmpty(value) ? "" : value); }
         }
 
         private Conversion_enums.LDTConversionTypes int_LDTConvType;

@@ -1074,8 +1074,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 
         public string ConvertToLDT(JSONContent jCont, ConversionLDT_fulldata convScheme, SubLabClass subClass, out int fileEncrypt, Conversion_enums.conversionType convType, byte[] pdfFile = null)
         {
-            // This overload passes null instead of pdfFile, so Base64 file rows get no data.
-            return ConvertToLDT(jCont.getFullData(true), convScheme, subClass, out fileEncrypt, convType, null);            
+            return ConvertToLDT(jCont.getFullData(true), convScheme, subClass, out fileEncrypt, convType, pdfFile);            
         }
 
         public string ConvertToLDT(JSON_fulldata jFull, ConversionLDT_fulldata convScheme, SubLabClass subClass, out int fileEncrypt, Conversion_enums.conversionType convType, byte[] pdfFile = null)
