@@ -63,7 +63,7 @@ namespace BOXTests
                     Row("8403", LDTConversionTypes.Dynamic, "JSON_maindetail.main_AccType"),
                     Row("3101", LDTConversionTypes.Copy, "main_patient.pat_lastname|$, |main_patient.pat_firstname"),
                     Row("3103", LDTConversionTypes.Dynamic, "JSON_patient.pat_birthdate", "ddMMyyyy"),
-                    Row("3110", LDTConversionTypes.Dynamic, "JSON_patient.pat_sex", "NUM"),
+                    Row("3110", LDTConversionTypes.Dynamic, "JSON_patient.pat_sex"),
                 },
                 LDTMatSatz = new List<ConversionLDT_snglData> {
                     Row("8428", LDTConversionTypes.Copy, "JSON_samples.sample_ID"), Row("8430", LDTConversionTypes.Copy, "full_samples.sample_matshort"),
@@ -123,7 +123,7 @@ namespace BOXTests
             Assert.Contains("84031", fields);
             Assert.Contains("3101Muster, Erika", fields);
             Assert.Contains("310317051980", fields);
-            Assert.Contains("31102", fields);
+            Assert.Contains("3110W", fields);
             Assert.Equal(new[] { "8428P1", "8428P2" }, fields.Where(f => f.StartsWith("8428")));
             Assert.Equal(new[] { "8410GLU", "8410LIP", "8410CHOL", "8410TRIG" }, fields.Where(f => f.StartsWith("8410")));
             Assert.Equal(new[] { "8418F", "8418F", "8418F", "8418K" }, fields.Where(f => f.StartsWith("8418")));

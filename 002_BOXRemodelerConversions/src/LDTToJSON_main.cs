@@ -86,10 +86,9 @@ namespace BOXRemodeler.Conversions
                         }
 
 
-                        // Unlike the multi-record variant, the value is not reset per target, so
-                        // each target's conversion takes the previous target's result as input,
-                        // e.g. a second target converts the first target's output.
-                        setValue = ldtConv.executeFunctions(schemeFunctions, (string)setValue, schemeFunctionParams, scheme.LDTField, ref convertError);
+                        // Like the multi-record variant, every target is converted from the raw
+                        // line value: a DateTime or enum of the previous target is no string.
+                        setValue = ldtConv.executeFunctions(schemeFunctions, ldtLine.getLDTContent, schemeFunctionParams, scheme.LDTField, ref convertError);
                         string specialField = scheme.specialField;
                         if (scheme.specialField.Split("|").Length == scheme.jSONContentField.Split("|").Length)
                         {
