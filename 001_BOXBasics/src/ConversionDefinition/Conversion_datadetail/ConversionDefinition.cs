@@ -27,8 +27,17 @@ namespace BOXBasics.ConversionDefinition.Conversion_datadetail
             Standard
         }
 
+        /// <summary>
+        /// The segments that the JSON to HL7 export writes, in their order in a message.
+        /// </summary>
         public enum HL7RowTypes
         {
+            MSH,
+            PID,
+            ORC,
+            OBR,
+            OBX,
+            NTE
         }
     }
 
@@ -173,7 +182,7 @@ namespace BOXBasics.ConversionDefinition.Conversion_datadetail
     }
 
     /// <summary>
-    /// A complete HL7 conversion scheme and the sub-labs it is limited to.
+    /// A complete HL7 conversion scheme: its rows and the sub-labs it is limited to.
     /// </summary>
     public class ConversionHL7_fulldata
     {
@@ -183,12 +192,54 @@ namespace BOXBasics.ConversionDefinition.Conversion_datadetail
             get { return int_subLabs; }
             set { int_subLabs = value; }
         }
+
+        private List<ConversionHL7_RowData> int_HL7RowDatas;
+        public List<ConversionHL7_RowData> HL7RowDatas
+        {
+            get { return int_HL7RowDatas; }
+            set { int_HL7RowDatas = value; }
+        }
     }
 
     /// <summary>
-    /// One row of an HL7 scheme.
+    /// One row of an HL7 scheme: the segment and field number, where the content comes from and
+    /// how it is converted. The strings read "" when not set.
     /// </summary>
     public class ConversionHL7_RowData
     {
+        private Conversion_enums.HL7RowTypes int_HL7RowType;
+        public Conversion_enums.HL7RowTypes HL7RowType
+        {
+            get { return int_HL7RowType; }
+            set { int_HL7RowType = value; }
+        }
+
+        private int int_HL7Field;
+        public int HL7Field
+        {
+            get { return int_HL7Field; }
+            set { int_HL7Field = value; }
+        }
+
+        private string int_HL7Content = "";
+        public string HL7Content
+        {
+            get { return int_HL7Content; }
+            set { int_HL7Content = (string.IsNullOrEmpty(value) ? "" : value); }
+        }
+
+        private string int_HL7ContentInfo = "";
+        public string HL7ContentInfo
+        {
+            get { return int_HL7ContentInfo; }
+            set { int_HL7ContentInfo = (string.IsNullOrEmpty(value) ? "" : value); }
+        }
+
+        private Conversion_enums.LDTConversionTypes int_HL7ConvType;
+        public Conversion_enums.LDTConversionTypes HL7ConvType
+        {
+            get { return int_HL7ConvType; }
+            set { int_HL7ConvType = value; }
+        }
     }
 }

@@ -28,7 +28,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
         private List<Dictionary<string, string>> mibiFieldReplace;
 
         private bool isMibiJob = false;
-        private SubLabClass int_SubClass;
+        internal SubLabClass int_SubClass;
 
         private int int_fileEncrypt = Encoding.Default.CodePage;
         private byte[] PdfFileData = null;
@@ -47,7 +47,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
         /// or an unknown root, is returned as a literal. The scont_accounting root reads only the
         /// first accounting entry.
         /// </summary>
-        private object GetContent(JSON_fulldata jCont, JSON_snglcontent jSngl, JSON_samples jSample, string jField)
+        internal object GetContent(JSON_fulldata jCont, JSON_snglcontent jSngl, JSON_samples jSample, string jField)
         {
             string[] fieldSplit = jField?.Split(".");
             if (fieldSplit == null || fieldSplit.Length != 2) return jField;
@@ -284,7 +284,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             return isSetSucc;
         }
 
-        private string getStandard(string jField, JSON_fulldata jCont, string jContField)
+        internal string getStandard(string jField, JSON_fulldata jCont, string jContField)
         {
             switch (jField)
             {
@@ -894,7 +894,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             else return hstri?.PadLeft(intLenInfo, '0');
         }
 
-        private string DateTimeToString(DateTime time, string format)
+        internal string DateTimeToString(DateTime time, string format)
         {
             return format switch
             {
