@@ -43,7 +43,7 @@ namespace BOXRemodeler.Conversions.LDTToJSON
         /// <summary>
         /// ConvertJobStatus throws for a status that has no code.
         /// </summary>
-        private static string codeOf(Func<string> code)
+        internal static string codeOf(Func<string> code)
         {
             try
             {
