@@ -46,7 +46,7 @@ namespace BOXTests
             doc.SetNewData(null);
             doc.SetHeadData(DocumentTests.Head());
             doc.SetContData(new List<JSON_snglcontent> {
-                new JSON_snglcontent { scont_krzl = "GLU", scont_clrName = "Glukose", scont_result = "95", scont_status = BOXBasics.JSONDefinition.JSON_enums.parameterStatus.reported, scont_text = "nüchtern" },
+                new JSON_snglcontent { scont_krzl = "GLU", scont_clrName = "Glukose", scont_result = "95", scont_status = BOXBasics.JSONDefinition.JSON_enums.parameterStatus.reported, scont_text = "nüchtern\r\nbitte wiederholen" },
                 new JSON_snglcontent { scont_krzl = "HB", scont_clrName = "Hb|Hämoglobin", scont_result = "<5^x&y", scont_status = BOXBasics.JSONDefinition.JSON_enums.parameterStatus.unreported },
             });
             return doc;
@@ -64,7 +64,7 @@ namespace BOXTests
             Assert.Equal("PID|||||Muster^Erika||19800517", segments[1]);
             Assert.Equal("OBR|||A12" + new string('|', 22) + "E", segments[3]);
             Assert.Equal("OBX|1||GLU^^Glukose||95||||||F", segments[4]);
-            Assert.Equal("NTE|||nüchtern", segments[5]);
+            Assert.Equal("NTE|||nüchtern\\.br\\bitte wiederholen", segments[5]);
             Assert.Equal("OBX|2||HB^^Hb\\F\\Hämoglobin||<5\\S\\x\\T\\y||||||K", segments[6]);
             Assert.EndsWith("\r", hl7);
         }

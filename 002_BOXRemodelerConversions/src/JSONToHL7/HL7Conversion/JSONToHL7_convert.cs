@@ -126,11 +126,13 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
         }
 
         /// <summary>
-        /// Escapes the HL7 separators in a value: \ ^ & ~ | become \E\ \S\ \T\ \R\ \F\.
+        /// Escapes the HL7 separators in a value: \ ^ & ~ | become \E\ \S\ \T\ \R\ \F\, and a line
+        /// break, which would end the segment, becomes \.br\.
         /// </summary>
         private static string Escape(string value)
         {
-            return value.Replace("\\", "\\E\\").Replace("|", "\\F\\").Replace("^", "\\S\\").Replace("~", "\\R\\").Replace("&", "\\T\\");
+            return value.Replace("\\", "\\E\\").Replace("|", "\\F\\").Replace("^", "\\S\\").Replace("~", "\\R\\").Replace("&", "\\T\\")
+                .Replace("\r\n", "\\.br\\").Replace("\n", "\\.br\\").Replace("\r", "\\.br\\");
         }
     }
 }
