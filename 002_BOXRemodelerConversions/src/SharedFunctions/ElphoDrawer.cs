@@ -43,7 +43,8 @@ namespace BOXRemodeler.Conversions.SharedFunctions
             Pen p = new Pen(Brushes.Gray, 2);
             foreach (PointF lPeak in peaks ?? Array.Empty<PointF>())
             {
-                PointF lAt = lPoints[Array.IndexOf(curve, curve.OrderBy(x => Math.Abs(x.X - lPeak.X)).First())];
+                // Curve points count X from 1, so a peak at X stands over point X - 1.
+                PointF lAt = lPoints[Math.Clamp((int)Math.Round(lPeak.X) - 1, 0, lPoints.Length - 1)];
                 g.DrawLine(p, lAt.X, lAt.Y - 10, lAt.X, baseLine + 10);
             }
             return bmp;
