@@ -65,8 +65,10 @@ namespace BOXTests
             doc.SetNewData(null);
             doc.SetHeadData(Head());
             doc.SetContData(new List<JSON_snglcontent> {
-                new JSON_snglcontent { scont_krzl = "GLU", scont_result = "95" },
+                new JSON_snglcontent { scont_krzl = "GLU", scont_result = "95", scont_text = "Serum" },
                 new JSON_snglcontent { scont_krzl = "NA", scont_result = "2.5" },
+                new JSON_snglcontent { scont_krzl = "NA", scont_result = "4" },
+                new JSON_snglcontent { scont_krzl = "GLU", scont_result = "88", scont_text = "Plasma" },
             });
             doc.SetProtData(new List<JSON_protocol>());
             return doc;
@@ -91,14 +93,19 @@ namespace BOXTests
             doc.executeGWRules(new List<GWClient_Rules> {
                 Rule("4711", "full_singlecont.scont_krzl", "GLU", "full_singlecont.scont_result", "negativ"),
                 Rule(null, "JSON_snglcontent.scont_krzl", "NA", "JSON_snglcontent.scont_result", "1", 2f),
+                Rule(null, "JSON_snglcontent.scont_krzl", "GLU", "JSON_snglcontent.scont_text", "|#|, nüchtern"),
                 Rule("9999", "full_singlecont.scont_krzl", "GLU", "full_singlecont.scont_text", "other"),
             });
 
             JSON_fulldata full = doc.getFullData();
             Assert.Equal("negativ", full.full_singlecont[0].scont_result);
+            Assert.Equal("negativ", full.full_singlecont[3].scont_result);
             Assert.Equal("5.0", full.full_singlecont[1].scont_result);
-            Assert.Null(full.full_singlecont[0].scont_text);
-            Assert.Equal(2, full.full_protocoll.Count);
+            Assert.Equal("8.0", full.full_singlecont[2].scont_result);
+            Assert.Equal("Serum, nüchtern", full.full_singlecont[0].scont_text);
+            Assert.Equal("Plasma, nüchtern", full.full_singlecont[3].scont_text);
+            Assert.Equal(6, full.full_protocoll.Count);
+            Assert.Contains("OLD: 4 NEW: 8.0", full.full_protocoll[3].prot_info);
             Assert.All(full.full_protocoll, p => Assert.Equal(protocolTypes.TRANSFORM, p.prot_type));
             Assert.Contains("OLD: 95 NEW: negativ", full.full_protocoll[0].prot_info);
         }
@@ -110,12 +117,16 @@ namespace BOXTests
             doc.executeGWRules(new List<GWClient_Rules> {
                 Rule(null, "main_customer.cust_ID", "4711", "full_maindetail.main_text", "|#|main_customer.cust_name"),
                 Rule(null, "main_customer.cust_ID", "0000", "full_maindetail.main_coding", "X"),
+                Rule(null, "main_customer.cust_ID", "4711", "main_customer.cust_ID", "4712"),
             });
 
+            string text = "";
+            doc.getJSON(ref text, "1");
+            Assert.Contains("\"main_uniqueCustID\":\"L1_4712_02\"", text);
             JSON_maindetail head = doc.getFullData().full_maindetail;
             Assert.Equal("Praxis Muster", head.main_text);
             Assert.Null(head.main_coding);
-            Assert.Single(doc.getFullData().full_protocoll);
+            Assert.Equal(2, doc.getFullData().full_protocoll.Count);
         }
 
         [Fact]

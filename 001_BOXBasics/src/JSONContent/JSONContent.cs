@@ -18,10 +18,8 @@ namespace BOXBasics.JSONContent
         {
             try
             {
-                // Serialization runs before the key is refreshed, so the returned text carries the
-                // unique customer ID from the previous refresh, not the one set just after.
-                JSONDoc = JsonConvert.SerializeObject(JSBefFull);
                 SetUniqueCustomerId(true);
+                JSONDoc = JsonConvert.SerializeObject(JSBefFull);
                 return 200;
             }
             catch
@@ -405,9 +403,8 @@ namespace BOXBasics.JSONContent
 
                 foreach (var jfollow in jrule.follows)
                 {
-                    // The same jfcontent is passed by ref to every target. setContent strips the
-                    // "|#|" markers and may apply a factor, so later targets get the
-                    // already-transformed value.
+                    // setContent strips the "|#|" markers and may apply a factor through the ref,
+                    // so every target starts again from the follow's own value.
                     String jfcontent = jfollow.ContentNewContent;
                     String oldField;
                     if (ruleCompleted)
@@ -431,6 +428,7 @@ namespace BOXBasics.JSONContent
                     {
                         foreach(var fcont in foundContents)
                         {
+                            jfcontent = jfollow.ContentNewContent;
                             if (setContent(JSBefFull, fcont, null, null, jfollow.ContentName, ref jfcontent, out oldField, jfollow.Factor))
                             {
                                 JSBefFull.full_protocoll.Add(new JSONDefinition.JSON_datadetail.JSON_protocol
@@ -448,6 +446,7 @@ namespace BOXBasics.JSONContent
                     {
                         foreach (var fsample in foundSamples)
                         {
+                            jfcontent = jfollow.ContentNewContent;
                             if (setContent(JSBefFull, null, fsample, null, jfollow.ContentName, ref jfcontent, out oldField, jfollow.Factor))
                             {
                                 JSBefFull.full_protocoll.Add(new JSONDefinition.JSON_datadetail.JSON_protocol
@@ -465,6 +464,7 @@ namespace BOXBasics.JSONContent
                     {
                         foreach (var facc in foundAcc)
                         {
+                            jfcontent = jfollow.ContentNewContent;
                             if (setContent(JSBefFull, null, null, facc, jfollow.ContentName, ref jfcontent, out oldField, jfollow.Factor))
                             {
                                 JSBefFull.full_protocoll.Add(new JSONDefinition.JSON_datadetail.JSON_protocol
