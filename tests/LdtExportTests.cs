@@ -112,7 +112,9 @@ namespace BOXTests
         [Fact]
         public void Ldt2Export_WritesRecordsWithLengthsCodesAccountingAndProfileHeader()
         {
-            string ldt = new JSONToLDT_main().getLDTFromJSON(Report(), conversionType.LDT2, Scheme(false), null, out int fileEncrypt);
+            JSONContent doc = Report();
+            doc.getFullData().full_maindetail.main_AuftragsID = "2601380005";
+            string ldt = new JSONToLDT_main().getLDTFromJSON(doc, conversionType.LDT2, Scheme(false), null, out int fileEncrypt);
 
             AssertLengths(ldt);
             Assert.Equal(28591, fileEncrypt);
@@ -140,6 +142,7 @@ namespace BOXTests
             string ldt = new JSONToLDT_main().getLDTFromJSON(Report(), conversionType.LDT3, Scheme(true), null, out int fileEncrypt);
 
             Assert.Equal(28605, fileEncrypt);
+            AssertLengths(ldt);
             int hashAt = ldt.IndexOf("0499300", StringComparison.Ordinal);
             Assert.True(hashAt > 0);
             string expected = Convert.ToHexString(SHA1.HashData(Latin1.GetBytes(ldt[..hashAt]))).ToLower();
@@ -168,16 +171,16 @@ namespace BOXTests
         {
             JSONContent doc = Report();
             JSONToLDT_main main = new JSONToLDT_main();
-            string original = main.getLDTFromJSON(doc, conversionType.LDT2, Scheme(false), null, out _);
+            string original = main.getLDTFromJSON(doc, conversionType.LDT3, Scheme(true), null, out _);
             string added = "0118410NA\r\n0128420140\r\n";
 
-            string combined = main.CombineLDTMessages(doc.getFullData(), original, added, Scheme(false));
+            string combined = main.CombineLDTMessages(doc.getFullData(), original, added, Scheme(true), true);
 
             List<string> fields = Lines(combined).Select(l => l[3..]).ToList();
             Assert.Single(fields, "80008221");
             Assert.Equal(new[] { "8410NA", "8420140", "80008221" }, fields.Skip(fields.IndexOf("8410NA")).Take(3));
             Assert.Equal(Latin1.GetByteCount(combined), int.Parse(fields.Single(f => f.StartsWith("9202"))[4..]));
-            Assert.Equal(Lines(combined).TakeLast(3).Sum(l => Latin1.GetByteCount(l + "\r\n")), int.Parse(fields[^2][4..]));
+            Assert.Equal(Lines(combined).TakeLast(4).Sum(l => Latin1.GetByteCount(l + "\r\n")), int.Parse(fields[^3][4..]));
         }
 
         [Fact]

@@ -289,7 +289,8 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             switch (jField)
             {
                 case "GESAMTLAENG": return "00000000";
-                case "HASH": return "HASHVALUE";
+                // The placeholder is as long as the 40-character SHA-1 hex that replaces it.
+                case "HASH": return "HASHVALUE0000000000000000000000000000000";
                 // The certificate string changes depending on the current date.
                 case "KVZERT": return DateTime.Now.Date >= new DateTime(2023, 04, 01) ? "X/43/2304/36/613" : "X/43/2002/38/613";
                 case "LDT2SATZ":
@@ -1172,9 +1173,10 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 
             fileEncrypt = int_fileEncrypt;
 
-            // Both length passes run before the hash row is filled in, so the hashed text already
-            // holds its final length values. getAllLength adds the first three characters of every
-            // line, which is each LDT row's own length prefix. For example, rows "0138000..." and
+            // Both length passes run before the hash row is filled in. The placeholder row has the
+            // final row's length, so the hashed text already holds its final length values.
+            // getAllLength adds the first three characters of every line, which is each LDT row's
+            // own length prefix. For example, rows "0138000..." and
             // "0179202..." contribute 13 and 17 to the total that replaces the eight zeros after
             // "0179202".
             ldtRowStructure = ReplaceLengthPlaceHolders(ldtRowStructure).Replace("017920200000000", $"0179202{getAllLength(ldtRowStructure):00000000}").Replace("\r\n\r\n", "\r\n").Replace("\r\n\n", "\r\n").Replace("\r\r", "\r").Replace("\n\n", "\n").Replace("\r\n\r\n", "\r\n").Replace("\r\n\n", "\r\n");
@@ -1189,7 +1191,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 
         public string ReplaceHASHVALUE(string input)
         {                        
-            if(!input.Contains("0189300HASHVALUE")) return input;
+            if(!input.Contains("0499300HASHVALUE0000000000000000000000000000000")) return input;
             
             // The bytes are hashed in ISO-8859-15 (code page 28605). This uses the code-pages
             // provider, so that encoding does not have to be registered globally.
@@ -1198,8 +1200,8 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             string replacedHash = "";
             // This split assumes the placeholder row ends in "\r\n". Only the text before that row
             // is hashed. The rows after it are added back unchanged and are not part of the hash.
-            string content = input.Split("0189300HASHVALUE\r\n")[0];
-            string content2 = input.Split("0189300HASHVALUE\r\n")[1];
+            string content = input.Split("0499300HASHVALUE0000000000000000000000000000000\r\n")[0];
+            string content2 = input.Split("0499300HASHVALUE0000000000000000000000000000000\r\n")[1];
             byte[] bStr1 = encIso.GetBytes(content);
             // The hash row is rebuilt through LDTRow, so its length prefix is computed for the
             // real hash, not for the placeholder.
@@ -1257,11 +1259,10 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             }
 
             int index = 0, next;
-            // The search starts at index + 1 so that the "0138000" at the very start of the
-            // current chunk is not found again, which would loop forever. Each chunk runs from one
-            // record start to just before the next. Any text before the first "0138000" becomes
-            // its own chunk.
-            while ((next = input.IndexOf("0138000", index + 1)) != -1)
+            // A record starts only where a "0138000" row begins a line, so content holding those
+            // digits is not cut. Each chunk runs from one record start to just before the next.
+            // Any text before the first such line becomes its own chunk.
+            while ((next = input.IndexOf("\n0138000", index) + 1) != 0)
             {
                 yield return input[index..next];
                 index = next;
