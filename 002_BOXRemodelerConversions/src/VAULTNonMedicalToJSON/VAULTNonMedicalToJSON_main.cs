@@ -148,8 +148,8 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
                 // The report date is the moment of conversion, not a value from the database.
                 mainDetail.main_befDate = DateTime.Now;
 
-                // Only the status "EB" marks the order as whole. Every other value, including an
-                // empty one, reports it as missing.
+                // Only the status "EB" marks the order as fullReport. Every other value, including an
+                // empty one, reports it as partialReport.
                 mainDetail.main_jobStatus = (jobDetail.PBStatus == "EB") ? JSON_enums.jobStatus.fullReport : JSON_enums.jobStatus.partialReport;
                 mainDetail.main_jobStatustext = jobDetail.PBStatusText;
 
@@ -394,9 +394,9 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
                         scont_text = vaultContDetail.USText,
                         scont_interpretation = vaultContDetail.Interpretation
                     };
-                    // isDone takes precedence. When it is set, true means released and false means
-                    // active. Only when isDone is null does Aktiv get a say, and then only Aktiv
-                    // == false sets inactive. Otherwise scont_status keeps its default.
+                    // isDone takes precedence. When it is set, true means reported and false means
+                    // unreported. Only when isDone is null does Aktiv get a say, and then only Aktiv
+                    // == false sets hidden. Otherwise scont_status keeps its default.
                     if (vaultContDetail.isDone != null)
                     {
                         if (vaultContDetail.isDone == true)

@@ -96,7 +96,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                 case parameterStatus.reported: // Final
                     return "F";
             }
-            // Statuses other than SCHEDULED and FINAL yield an empty string instead of a code.
+            // Statuses other than unreported and reported yield an empty string instead of a code.
             return string.Empty;
         }
 
@@ -155,7 +155,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                     return "7";
 
                 case jobAccountingType.IgeL:
-                    // DTAUSMARKER and any unlisted type share code "7" with BG_74010S in LDT3.
+                    // IgeL and any unlisted type share code "7" with BG in LDT3.
                     return "7";
 
                 default:
@@ -197,7 +197,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 
                 case jobAccountingType.PKVFA:
                 case jobAccountingType.PKVLG:
-                    // In LDT3, private and GKAS_AOK share code "3" with GKV and BG, and unlisted
+                    // In LDT3, PKVFA and PKVLG share code "3" with Selektiv and BG, and unlisted
                     // types fall back to "4".
                     return "3";
 

@@ -1051,7 +1051,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                 JSON_snglcontent current = enumerator.Current;
                 // A header item is inserted whenever the origin short name changes from the
                 // previous item. Items with no origin never trigger one. In LDT3 the header is
-                // marked deleted and its result fields are suppressed.
+                // marked originLine and its result fields are suppressed.
                 if (current.scont_origin != null && current.scont_origin.scontOrigin_originShort != lastOrigin?.scontOrigin_originShort)
                 {
                     yield return new JSON_snglcontent()
@@ -1104,7 +1104,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             isMibiJob = false;
             try
             {
-                // Lab type doctor switches on the field renaming from MIBIFieldReplace. That
+                // Lab type Microbiology switches on the field renaming from MIBIFieldReplace. That
                 // dictionary has to be set in the scheme, or the row builder fails and the row is
                 // dropped.
                 isMibiJob = jFull.full_maindetail.main_LabType == jobLabType.Microbiology;

@@ -77,7 +77,7 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
                 case parameterStatus.reported:
                     return "F";
                 default:
-                    // Statuses other than the two generated ones map to an empty string.
+                    // Statuses other than unreported and reported map to an empty string.
                     return String.Empty;
             }
         }
@@ -101,7 +101,7 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
                     return "K";
             }
 
-            // Every accounting type except normal falls through to this fixed text.
+            // Every accounting type except GKVFA falls through to this fixed text.
             return "nicht gesetzt";
         }
     }
