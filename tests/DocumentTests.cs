@@ -39,6 +39,7 @@ namespace BOXTests
             doc.SetAccData(new List<JSON_accounting> { new JSON_accounting { acc_ID = "32057", acc_IDCount = 2 } });
             doc.SetProtData(new List<JSON_protocol> { new JSON_protocol { prot_type = protocolTypes.INPUT, prot_info = "test" } });
             doc.setUniqueJobID(new List<string> { "#AuftragsID", "_-", "#aufDate" });
+            doc.getFullData(false).full_addDemand = new List<JSON_addDemand> { new JSON_addDemand { text = "Nachforderung", executed = new DateTime(2024, 2, 1) } };
 
             string text = "";
             Assert.Equal(200, doc.getJSON(ref text, "1"));
@@ -54,6 +55,7 @@ namespace BOXTests
             Assert.Equal(parameterStatus.reported, full.full_singlecont.Single().scont_status);
             Assert.Equal("P1", full.full_samples.Single().sample_ID);
             Assert.Equal(2, full.full_accounting.Single().acc_IDCount);
+            Assert.Equal(new DateTime(2024, 2, 1), full.full_addDemand.Single().executed);
             Assert.NotEqual(Guid.Empty, full.full_protocoll.Single().prot_ID);
             Assert.True(full.full_reportValidTill > DateTime.Now.AddDays(2));
             Assert.Equal(500, back.LoadJSON("{ no json", "1"));

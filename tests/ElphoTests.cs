@@ -57,6 +57,9 @@ namespace BOXTests
                 using Image image = Decode(conversion.getImageStream(type, data));
                 Assert.Equal(new Size(1750, 1200), image.Size);
             }
+            // A flat curve has no highest point to scale by, and is drawn in black on the baseline.
+            using Image flat = Decode(conversion.getImageStream(GraphicType.SebiaElpho, "ELPHA0100" + new string('0', 32 + 4 * 40)));
+            Assert.Equal(Color.Black.ToArgb(), ((Bitmap)flat).GetPixel(600, 888).ToArgb());
             Assert.Empty(conversion.getImageStream(GraphicType.HuSElpho, "CTE2;12|x|7;|"));
             Assert.Empty(new HsElpho().GetBytes("no curve"));
         }

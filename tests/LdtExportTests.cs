@@ -37,7 +37,7 @@ namespace BOXTests
             });
             doc.SetContData(new List<JSON_snglcontent> {
                 new JSON_snglcontent { scont_krzl = "GLU", scont_clrName = "Glukose", scont_prbindx = "1", scont_result = "95", scont_unit = "mg/dl", scont_reflow = "70", scont_refhigh = "99",
-                    scont_status = parameterStatus.reported, scont_text = "Zeile eins~Zeile zwei",
+                    scont_status = parameterStatus.reported, scont_text = "Zeile eins~Zeile zwei ist länger als sechzig Zeichen und wird deshalb umbrochen, ab hier",
                     scont_accounting = new List<JSON_accounting> { new JSON_accounting { acc_ID = "32025", acc_IDCount = 2 }, new JSON_accounting { acc_ID = "32057", acc_IDCount = 1 } } },
                 new JSON_snglcontent { scont_krzl = "CHOL", scont_clrName = "Cholesterin", scont_prbindx = "2", scont_result = "250", scont_LDTPatho = "H", scont_status = parameterStatus.reported,
                     scont_origin = new JSON_snglcontOrigin { scontOrigin_originShort = "LIP", scontOrigin_originName = "Lipidprofil" } },
@@ -114,7 +114,9 @@ namespace BOXTests
         {
             JSONContent doc = Report();
             doc.getFullData().full_maindetail.main_AuftragsID = "2601380005";
-            string ldt = new JSONToLDT_main().getLDTFromJSON(doc, conversionType.LDT2, Scheme(false), null, out int fileEncrypt);
+            doc.getFullData().full_maindetail.main_patient.pat_lastname = "¿¿Muster";
+            ConversionLDT_fulldata scheme = Scheme(false);
+            string ldt = new JSONToLDT_main().getLDTFromJSON(doc, conversionType.LDT2, scheme, null, out int fileEncrypt);
 
             AssertLengths(ldt);
             Assert.Equal(28591, fileEncrypt);
@@ -133,13 +135,22 @@ namespace BOXTests
             Assert.Contains("846070 - 99", fields);
             Assert.Equal(new[] { "8422+" }, fields.Where(f => f.StartsWith("8422")));
             Assert.Contains("84201.5", fields);
-            Assert.Equal(new[] { "8480Zeile eins", "8480Zeile zwei" }, fields.Where(f => f.StartsWith("8480")));
+            Assert.Equal(new[] { "8480Zeile eins", "8480Zeile zwei ist länger als sechzig Zeichen und wird deshalb ", "8480umbrochen, ab hier" }, fields.Where(f => f.StartsWith("8480")));
+
+            // A padded accounting block is written once for each entry, and not again for the emptied list.
+            scheme.LDTRowSatz.Single(r => r.LDTField == "5001").LDTContentInfo = "5";
+            List<string> padded = Lines(new JSONToLDT_main().getLDTFromJSON(Report(), conversionType.LDT2, scheme, null, out _)).Select(l => l[3..]).ToList();
+            Assert.Equal(new[] { "500132025", "50052", "500132057" }, padded.SkipWhile(f => f != "8410GLU").TakeWhile(f => f != "8410LIP").Where(f => f.StartsWith("500")));
         }
 
         [Fact]
         public void Ldt3Export_HashesTheTextBeforeIt_AndTakesTheCodePageFrom9106()
         {
-            string ldt = new JSONToLDT_main().getLDTFromJSON(Report(), conversionType.LDT3, Scheme(true), null, out int fileEncrypt);
+            ConversionLDT_fulldata scheme = Scheme(true);
+            scheme.LDTKopfSatz.Add(Row("3114", LDTConversionTypes.Standard, "LDT3COUNTRY^D"));
+            scheme.LDTMatSatz.Add(Row("6305", LDTConversionTypes.Filebase64, ""));
+            string ldt = new JSONToLDT_main().getLDTFromJSON(Report(), conversionType.LDT3, scheme, null, out int fileEncrypt);
+            string withFile = new JSONToLDT_convert().ConvertToLDT(Report(), scheme, null, out _, conversionType.LDT3, new byte[] { 0x25, 0x50, 0x44, 0x46 });
 
             Assert.Equal(28605, fileEncrypt);
             AssertLengths(ldt);
@@ -149,6 +160,11 @@ namespace BOXTests
             Assert.Equal(expected, ldt.Substring(hashAt + 7, 40));
             Assert.Equal(new[] { "841806", "841801", "841806", "841812" }, Lines(ldt).Select(l => l[3..]).Where(f => f.StartsWith("8418")));
             Assert.DoesNotContain("IGNORERESULT", ldt);
+            // Without a PDF only the file row is missing; the sample rows stay.
+            Assert.Equal(new[] { "8428P1", "8428P2" }, Lines(ldt).Select(l => l[3..]).Where(f => f.StartsWith("8428")));
+            Assert.DoesNotContain("6305", ldt);
+            Assert.Contains("3114D", Lines(ldt).Select(l => l[3..]));
+            Assert.Equal(new[] { "6305JVBERg==", "6305JVBERg==" }, Lines(withFile).Select(l => l[3..]).Where(f => f.StartsWith("6305")));
         }
 
         [Fact]
@@ -192,6 +208,9 @@ namespace BOXTests
             string text = transmission.GetText();
             Assert.Equal(Latin1.GetByteCount(text), int.Parse(Lines(text).Single(l => l.Substring(3, 4) == "9202")[7..]));
             AssertLengths(text);
+            transmission.Add(8201, string.Concat(Enumerable.Repeat("0128310A12\r\n", 9000)));
+            text = transmission.GetText();
+            Assert.Equal(Latin1.GetByteCount(text), int.Parse(Lines(text).Single(l => l.Substring(3, 4) == "9202")[7..]));
 
             var sorted = new LdtEntryOrdering().Sort(new[] { Row("8420", LDTConversionTypes.Copy, "r"), Row("9999", LDTConversionTypes.Static, "x"), Row("8410", LDTConversionTypes.Copy, "k"), Row("8000", LDTConversionTypes.Static, "8201") });
             Assert.Equal(new[] { "8000", "8410", "8420" }, sorted.Select(x => x.LDTField));

@@ -70,7 +70,11 @@ namespace BOXRemodeler.Conversions {
             jsonString.SetPrbData(getJSONSampleDetail(auftragsID, prbID, befTyp));
             // The last argument is true whenever a specific sample is requested. It enables the
             // fallback of empty result text to LDTTEErgebnis.
-            jsonString.SetContData(getJSONContentDetail(auftragsID, prbID, befTyp, prbID != ""));
+            List<JSON_snglcontent> contents = getJSONContentDetail(auftragsID, prbID, befTyp, prbID != "");
+            // Results that can't be read give no report, as a missing head row does.
+            if(contents == null)
+                return null;
+            jsonString.SetContData(contents);
             // Order-level billing is attached only to final reports.
             if(befTyp == "E") {
                 jsonString.SetAccData(getJSONaccDetail(auftragsID, isMibi));
@@ -270,11 +274,13 @@ namespace BOXRemodeler.Conversions {
 
             // The park row is identified by AuftragsID together with PrbID. An existing row is
             // overwritten with the new state and JSON.
+            // A park row that can't be stored gives no report, so no later merge misses this sample.
             if(exists){
-                UpdateSQL(sqlserverdata, sqldbname, "db_box.BOXJsonPark", vars, new List<SqlParameter> {
+                if(!UpdateSQL(sqlserverdata, sqldbname, "db_box.BOXJsonPark", vars, new List<SqlParameter> {
                     new SqlParameter("@AuftragsID", auftragsID),
                     new SqlParameter("@PrbID", prbID),
-                });
+                }))
+                    return null;
             }
             else {
                 // For a new row, the key columns are appended to the value list, so the insert
@@ -284,7 +290,8 @@ namespace BOXRemodeler.Conversions {
                 // A non-null insertId makes InsertSql append SCOPE_IDENTITY and write the new
                 // identity back into this string.
                 string addlablib = ""; 
-                InsertSql(sqlserverdata, sqldbname, "db_box.BOXJsonPark", vars, ref addlablib);
+                if(!InsertSql(sqlserverdata, sqldbname, "db_box.BOXJsonPark", vars, ref addlablib))
+                    return null;
             }
 
             return jsonString;

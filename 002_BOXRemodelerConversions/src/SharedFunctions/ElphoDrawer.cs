@@ -25,7 +25,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
             }
 
             Bitmap bmp = new Bitmap(width, height);
-            Graphics g = Graphics.FromImage(bmp);
+            using Graphics g = Graphics.FromImage(bmp);
             g.PageUnit = GraphicsUnit.Pixel;
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.Clear(Color.White);
@@ -40,7 +40,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
             g.DrawLine(Pens.Gray, lPoints[0].X, baseLine, lPoints[^1].X, baseLine);
             g.DrawLines(Pens.Black, lPoints);
 
-            Pen p = new Pen(Brushes.Gray, 2);
+            using Pen p = new Pen(Brushes.Gray, 2);
             foreach (PointF lPeak in peaks ?? Array.Empty<PointF>())
             {
                 // Curve points count X from 1, so a peak at X stands over point X - 1.

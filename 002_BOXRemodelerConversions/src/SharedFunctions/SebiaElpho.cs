@@ -120,8 +120,8 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                         {
                             // A trailing ",0,0,0" padding run within the last 30 chars is cut at
                             // the last ",0,". LastIndexOf returns -1 when nothing is found, so
-                            // short inputs skip this.
-                            if (graphicData.LastIndexOf(",0,0,0") > (graphicData.Length - 30)) { graphicData = graphicData.Substring(0, graphicData.LastIndexOf(",0,")); }
+                            // short inputs without the run skip this.
+                            if (graphicData.LastIndexOf(",0,0,0") > Math.Max(-1, graphicData.Length - 30)) { graphicData = graphicData.Substring(0, graphicData.LastIndexOf(",0,")); }
                         }
                         catch { }
                         foreach (string Dimesion in graphicData.Split(","))
@@ -159,9 +159,8 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                         {
                             try
                             {
-                                // Only the first number of each "x,y" pair is used, for both X and
-                                // Y.
-                                minPoints.Add(new Point(int.Parse(Dimesion.Split(",")[0]), int.Parse(Dimesion.Split(",")[0])));
+                                // Each "x,y" pair gives the dip's position and height.
+                                minPoints.Add(new Point(int.Parse(Dimesion.Split(",")[0]), int.Parse(Dimesion.Split(",")[1])));
                             }
                             catch { }
                         }
@@ -172,12 +171,12 @@ namespace BOXRemodeler.Conversions.SharedFunctions
 
         /// <summary>
         /// Heights are scaled to 0-255 and inverted (255 - y). Example: maxPoint 2000 and y 1000
-        /// give 255 - 127 = 128. With maxPoint 0 the scale is infinite.
+        /// give 255 - 127 = 128. With maxPoint 0 the scale is 0.
         /// </summary>
         public string getOlympusFormat()
         {
             var sRes = "CTE2;";
-            double wP = 255.0 / maxPoint;
+            double wP = maxPoint == 0 ? 0 : 255.0 / maxPoint;
             foreach (PointF lPoint in curvePoints)
             {
                 sRes = sRes + (sRes.EndsWith(";") ? "" : "|") + (255 - ((int)(lPoint.Y * wP))).ToString();
@@ -196,7 +195,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
         public Bitmap getSebiaElphoImg()
         {
             Bitmap bmp = new Bitmap(width, height);
-            Graphics g = Graphics.FromImage(bmp);
+            using Graphics g = Graphics.FromImage(bmp);
             g.PageUnit = GraphicsUnit.Pixel;
             g.PixelOffsetMode = PixelOffsetMode.HighQuality;
             g.SmoothingMode = SmoothingMode.HighQuality;
@@ -206,8 +205,8 @@ namespace BOXRemodeler.Conversions.SharedFunctions
             List<List<PointF>> lImgPeaks = new List<List<PointF>>();
             List<List<PointF>> lImgPeakFills = new List<List<PointF>>();
             // The curve's highest point maps to 73% of the image height, and the baseline sits at
-            // 74% (888 px of 1200), leaving space for peak labels above.
-            double wP = (height * 0.73) / maxPoint;
+            // 74% (888 px of 1200), leaving space for peak labels above. A flat curve keeps scale 0.
+            double wP = maxPoint == 0 ? 0 : (height * 0.73) / maxPoint;
             // The curve spans 73% of the width, so 300 points give about 4.26 px each.
             double wX = (width * .73) / curvePoints.Count;
             foreach (PointF lPoint in curvePoints)
@@ -230,7 +229,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                     }
                 }
             }
-            Pen p = new Pen(Brushes.Gray, 2);
+            using Pen p = new Pen(Brushes.Gray, 2);
             g.DrawCurve(Pens.Gray, lImgCurve.ToArray());
             // The light fill comes first so that the darker peak fills and the outline are painted
             // over it.
@@ -280,11 +279,12 @@ namespace BOXRemodeler.Conversions.SharedFunctions
 
             if (peakNumPositions.Count > 0)
             {
+                using Font font = new Font("Courier New", 48, FontStyle.Bold);
                 for (int lNum = 0; lNum < peakNumPositions.Count; lNum++)
                 {
                     // The label is lifted by its own measured height plus 10 px so it sits above
                     // the peak top.
-                    g.DrawString((lNum + 1).ToString(), new Font("Courier New", 48, FontStyle.Bold), Brushes.DimGray, peakNumPositions.ElementAt(lNum).Value.X - 15, peakNumPositions.ElementAt(lNum).Value.Y - g.MeasureString((lNum + 1).ToString(), new Font("Courier New", 48, FontStyle.Bold)).Height - 10);
+                    g.DrawString((lNum + 1).ToString(), font, Brushes.DimGray, peakNumPositions.ElementAt(lNum).Value.X - 15, peakNumPositions.ElementAt(lNum).Value.Y - g.MeasureString((lNum + 1).ToString(), font).Height - 10);
                 }
             }
             g.DrawCurve(Pens.Black, lPoints.ToArray());
@@ -303,7 +303,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
         /// </summary>
         public byte[] getSebiaElpho()
         {
-            Bitmap b = getSebiaElphoImg();
+            using Bitmap b = getSebiaElphoImg();
             ImageConverter converter = new ImageConverter();
             return (byte[])converter.ConvertTo(b, typeof(byte[]));
         }

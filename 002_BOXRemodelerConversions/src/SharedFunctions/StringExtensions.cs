@@ -69,14 +69,14 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                 // example "ab cd" with width 5 gives offset 3, "ab ".
                 var offset = chars.Length - chars.Reverse().TakeWhile(char.IsLetterOrDigit).Count();
 
-                // If we found a non letter or digit before the end. We wrap the line.
-                if (offset > 1)
+                // If we found a non letter or digit before the end and more text follows. We wrap the line.
+                if (offset > 1 && value.Length - start > width)
                 {
                     yield return new string(chars.Take(offset).ToArray());
                     start += offset;
                 }
 
-                // Otherwise we split the word hard.
+                // Otherwise we split the word hard, or take the rest whole.
                 else
                 {
                     yield return new string(chars);

@@ -1,4 +1,4 @@
-using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace BOXRemodeler.Conversions.SharedFunctions
 {
@@ -12,10 +12,8 @@ namespace BOXRemodeler.Conversions.SharedFunctions
         {
             if (text == null)
                 return null;
-            // Each segment after a '¿' loses its first char. An empty segment from "¿¿" is dropped
-            // whole, so only one char is removed there.
-            string[] result = text.Split("¿");
-            return string.Concat(result.Skip(1).Where(x => x.Length > 0).Select(x=> x.Substring(1)).Prepend(result[0]));
+            // Read from the left, a '¿' takes the char after it along, even a second '¿'.
+            return Regex.Replace(text, "¿.?", "", RegexOptions.Singleline);
         }
     }
 }

@@ -45,9 +45,9 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
         }
 
         /// <summary>
-        /// Builds the full report for one order. It returns null when auftragsID is null or when no
-        /// header row is found. prbID is either a single sample ID, the wildcard "|ANY|", or an
-        /// empty string. The header is resolved first because its out values (sensory, labeling,
+        /// Builds the full report for one order. It returns null when auftragsID is null, when no
+        /// header row is found or when the results can't be read. prbID is either a single sample
+        /// ID, the wildcard "|ANY|", or an empty string. The header is resolved first because its out values (sensory, labeling,
         /// material type, description) are copied into every sample.
         /// </summary>
         public JSONContent? getJSONContent(string auftragsID, string prbID, string usrkrzl)
@@ -83,7 +83,12 @@ namespace BOXRemodeler.Conversions.VAULTNonMedicalToJSON
             jsonContent.SetHeadData(mainDetail, true);
             jsonContent.SetPrbData(getJSONSampleDetail(auftragsID, prbID, findSensory, findLabeling, nonMedType, findnonMedText));
             // The last argument is true for any non-empty prbID, including "|ANY|".
-            jsonContent.SetContData(getJSONContentDetail(auftragsID, prbID, (prbID != "")));
+            List<JSON_snglcontent>? contentDetail = getJSONContentDetail(auftragsID, prbID, (prbID != ""));
+            if (contentDetail == null)
+            {
+                return null;
+            }
+            jsonContent.SetContData(contentDetail);
             protCont.prot_outSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt");
             protCont.prot_type = JSON_enums.protocolTypes.INPUT;
             protCont.prot_time = DateTime.Now;

@@ -20,10 +20,6 @@ namespace BOXBasics.JSONDefinition.JSON_datadetail {
         public DateTime send { get => adddemand_send; set => adddemand_send = value; }
         public string sender { get => adddemand_sender; set => adddemand_sender = value; }
         public string text { get => adddemand_text; set => adddemand_text = value; }
-        /// <summary>
-        /// This property has no access modifier, so it is private and not visible to serializers or
-        /// callers outside the class.
-        /// </summary>
-        DateTime? executed { get => adddemand_executed; set => adddemand_executed = value; }
+        public DateTime? executed { get => adddemand_executed; set => adddemand_executed = value; }
     }
 }

@@ -305,7 +305,8 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                     {
                         try
                         {
-                            return (string)GetContent(jCont, null, null, jContField);
+                            // The part after "^" is a field path, or else the country code itself.
+                            return (string)GetContent(jCont, null, null, jContField.Split("^")[1]);
                         }
                         catch
                         {
@@ -877,7 +878,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             catch
             {
             }
-            return null;
+            return new List<LDTRow>();
         }
 
         private static string ApplyRules(JSON_snglcontent jSngl, ConversionLDT_snglData constrCont, string hstri)
@@ -984,10 +985,12 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 
                                     // Each pass removes the first accounting entry and writes the
                                     // accounting block again. The next entry is then first in the
-                                    // list, so it is the one read. This empties the caller's list.
+                                    // list, so it is the one read. This empties the caller's list;
+                                    // the emptied list writes no block.
                                     while (jContInternal.scont_accounting.Count > 0)
                                     {
                                         jContInternal.scont_accounting.RemoveAt(0);
+                                        if (jContInternal.scont_accounting.Count == 0) break;
                                         foreach (var ldtRow in snglAccAllContent.SelectMany(snglDetail => getLDTRowFromContent(jFull, jContDetail, jFull.full_samples.FirstOrDefault(x => jContDetail.scont_prbindx == x.sample_Index), snglDetail, isMibiJob)))
                                         {
                                             try

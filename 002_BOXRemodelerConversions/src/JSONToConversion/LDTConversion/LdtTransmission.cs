@@ -20,6 +20,8 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 			var body = GetBody();
 			// Footer length is fixed, so the total can be known before the footer is built.
 			int length = header.Length + body.Length + 41; // 27 = length of the footer's record header rows; 14 = length of its 9202 row
+			// A total over 99999 takes a sixth digit, which makes the 9202 row one longer.
+			if (length > 99999) length++;
 
 			// The 9202 row carries the length of the whole transmission, footer included.
 			return header + body + GetFooter(length);
@@ -42,8 +44,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 
 		string GetFooter(int length)
 		{
-			// 8221 closes the transmission; its length is five digits, so totals over 99999 widen
-			// the row.
+			// 8221 closes the transmission; its length is five digits, or six over 99999.
 			return _builder.CreateRecord(8221, _builder.CreateLdtRow(9202, length.ToString("00000")));
 		}
 	}
