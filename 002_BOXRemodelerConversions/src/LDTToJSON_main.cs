@@ -115,7 +115,7 @@ namespace BOXRemodeler.Conversions
         {
 
             List<string> segmentList = new List<string>();
-            string ldt1_patID = string.Empty;
+            string ldtRecordField = string.Empty;
 
             // es kann diesen wert nur einmal geben, deshalb ist kein vergleich notwendig => nur 7364|8429 in dictionary speichern bis dieses vorhanden ist und dann die Jsons wie gewohn anhand der klasse erstellen (LDT3_Multi)
             Dictionary<string, string> parametersLDT3Seg0020ForSeg0037 = new Dictionary<string, string>(); // parameter wenn Seg 0020 bereits ausgelesen wurde und dann 0037 = Objektname in seg3000 folgt 
@@ -128,7 +128,7 @@ namespace BOXRemodeler.Conversions
                 ldtDictScheme.Add(schemeLine.LDTField, schemeLine);
             }
 
-            LDTData jsonJocker = new LDTData(validTill, setuniqueCust, isLDT3, parametersLDT3Seg0020ForSeg0037, setResultOnText, setResultText);
+            LDTData jsonBuilder = new LDTData(validTill, setuniqueCust, isLDT3, parametersLDT3Seg0020ForSeg0037, setResultOnText, setResultText);
 
             List<string> contData = ldtData.Split(OnlyUseLF ? "\n" : "\r\n").ToList();
 
@@ -152,24 +152,24 @@ namespace BOXRemodeler.Conversions
                     // um objekt 1800-1899 + Flags von message 0 auszuschließen
                     if (System.Text.RegularExpressions.Regex.Match(ldtLine.getLDTField, rgx, System.Text.RegularExpressions.RegexOptions.IgnoreCase).Success)
                     {
-                        ldt1_patID = ldtLine.getLDTField;
+                        ldtRecordField = ldtLine.getLDTField;
                     }
 
                     // Object tracking starts only after a matching record field has been seen, so
                     // 8002/8003 lines before it are not treated as objects.
-                    if (ldtLine.getLDTField == "8002" && !String.IsNullOrWhiteSpace(ldt1_patID))
+                    if (ldtLine.getLDTField == "8002" && !String.IsNullOrWhiteSpace(ldtRecordField))
                     {
-                        segmentList.Add(ldtLine.getLDTContent.Replace("Obj_", ldt1_patID + "-"));
+                        segmentList.Add(ldtLine.getLDTContent.Replace("Obj_", ldtRecordField + "-"));
                         segKeyValues = new Dictionary<string, string>();
                     }
 
-                    if (ldtLine.getLDTField == "8003" && !String.IsNullOrWhiteSpace(ldt1_patID))
+                    if (ldtLine.getLDTField == "8003" && !String.IsNullOrWhiteSpace(ldtRecordField))
                     {
                         // Objects must close in reverse order of opening; closing one that is not
                         // the innermost open object throws. Everything after the first "-" must
                         // match the 8003 content without its "Obj_" prefix.
                         if (segmentList.Any() && segmentList.Last().Split("-")[1] != ldtLine.getLDTContent.Replace("Obj_", ""))
-                            throw new Exception("Objekt " + ldtLine.getLDTContent.Replace("Obj_", ldt1_patID + "-") + " kann nicht geschlossen werden, da es nicht geöffnet ist");
+                            throw new Exception("Objekt " + ldtLine.getLDTContent.Replace("Obj_", ldtRecordField + "-") + " kann nicht geschlossen werden, da es nicht geöffnet ist");
 
 
                         // With no object open, Last() throws on the empty list, so a stray 8003
@@ -189,7 +189,7 @@ namespace BOXRemodeler.Conversions
                         if (segKeyValues.ContainsKey("7364") && segKeyValues.ContainsKey("8429") && !parametersLDT3Seg0020ForSeg0037.ContainsKey(segKeyValues["7364"]))
                         {
                             parametersLDT3Seg0020ForSeg0037.Add(segKeyValues["7364"], segKeyValues["8429"]);
-                            jsonJocker.SetSampleIndex(segKeyValues["7364"], segKeyValues["8429"]);
+                            jsonBuilder.SetSampleIndex(segKeyValues["7364"], segKeyValues["8429"]);
                         }
 
                     }
@@ -241,7 +241,7 @@ namespace BOXRemodeler.Conversions
                         }
                         if (!convertError)
                         {
-                            jsonJocker.setLDTContentMain(schemeJsonField, setValue, specialField, this.clientSchemeID);
+                            jsonBuilder.setLDTContentMain(schemeJsonField, setValue, specialField, this.clientSchemeID);
                         }
                         else
                         {
@@ -251,7 +251,7 @@ namespace BOXRemodeler.Conversions
                 }
             }
 
-            return jsonJocker.GetJSONContents();
+            return jsonBuilder.GetJSONContents();
         }
 
     }

@@ -50,8 +50,8 @@ namespace BOXRemodeler.Conversions {
             // The format uses the local clock with a 24-hour hour plus an AM/PM designator.
             JSON_protocol prot = new JSON_protocol { prot_inSys = DateTime.Now.ToString("dd.MM.yyyy HH:mm:ss tt") };
 
-            JSONContent jsonString = new JSONContent();
-            jsonString.SetNewData(this.ValidTill);
+            JSONContent jsonContent = new JSONContent();
+            jsonContent.SetNewData(this.ValidTill);
             string kdKrzl = "";
             string statKrzl = "";
             bool isPAS = false;
@@ -66,18 +66,18 @@ namespace BOXRemodeler.Conversions {
             if(mainHead == null) 
                 return null;
 
-            jsonString.SetHeadData(mainHead, true);
-            jsonString.SetPrbData(getJSONSampleDetail(auftragsID, prbID, befTyp));
+            jsonContent.SetHeadData(mainHead, true);
+            jsonContent.SetPrbData(getJSONSampleDetail(auftragsID, prbID, befTyp));
             // The last argument is true whenever a specific sample is requested. It enables the
             // fallback of empty result text to LDTTEErgebnis.
             List<JSON_snglcontent> contents = getJSONContentDetail(auftragsID, prbID, befTyp, prbID != "");
             // Results that can't be read give no report, as a missing head row does.
             if(contents == null)
                 return null;
-            jsonString.SetContData(contents);
+            jsonContent.SetContData(contents);
             // Order-level billing is attached only to final reports.
             if(befTyp == "E") {
-                jsonString.SetAccData(getJSONaccDetail(auftragsID, isMibi));
+                jsonContent.SetAccData(getJSONaccDetail(auftragsID, isMibi));
             }
 
             //Protokolle setzen:
@@ -89,11 +89,11 @@ namespace BOXRemodeler.Conversions {
                 prot.prot_info = "VAULT To JSON " + ver.ToString();
             protList.Add(prot);
 
-            jsonString.SetProtData(protList);
+            jsonContent.SetProtData(protList);
 
             //Routings:
             if(JRoute != null) {
-                jsonString.SetRouteData(JRoute);
+                jsonContent.SetRouteData(JRoute);
             }
             else if(setRouts) {
                 List<JSON_routing> routings = new List<JSON_routing>();
@@ -176,12 +176,12 @@ namespace BOXRemodeler.Conversions {
                         route_subtypedetail = ""
                     });
                 }
-                jsonString.SetRouteData(routings);
+                jsonContent.SetRouteData(routings);
             }
 
             // Parking and merging happen only for microbiology orders whose head row asks for
             // cumulation. Every other report is returned as built.
-            if(mainHead.main_LabType != jobLabType.Microbiology || !needsKumu) return jsonString;
+            if(mainHead.main_LabType != jobLabType.Microbiology || !needsKumu) return jsonContent;
 
             var parkedJSONs = jsonPark.FromSqlRaw("SELECT * FROM db_box.BOXJsonPark WHERE AuftragsID = @AuftragsID ORDER BY PrbIndex",
                 new SqlParameter("@AuftragsID", auftragsID)
@@ -191,11 +191,11 @@ namespace BOXRemodeler.Conversions {
             // This is serialized before any merging, so the parked JSON holds only this sample's
             // own report. Parking the merged result instead would duplicate earlier samples on
             // every later merge.
-            string strjson = JsonConvert.SerializeObject(jsonString.getFullData(true));
+            string strjson = JsonConvert.SerializeObject(jsonContent.getFullData(true));
             // The current report is taken as a single sample. full_samples[0] requires at least
             // one sample row, and sample_Index must parse as an int, since it is both the PrbIndex
             // stored in the park table and the sort key for the merge below.
-            JSON_samples jsample = jsonString.getFullData(true).full_samples[0];
+            JSON_samples jsample = jsonContent.getFullData(true).full_samples[0];
             // Each parameter name without its leading '@' becomes the column name in InsertSql and
             // UpdateSQL. These names must therefore match the columns of db_box.BOXJsonPark.
             var vars = new List<SqlParameter> {
@@ -227,7 +227,7 @@ namespace BOXRemodeler.Conversions {
                         //Da der aktuelle Befund nicht in der DB steht, ist er hier noch als Endbefund.
                         mainHead.main_jobStatus = jobStatus.partialReport;
                         mainHead.main_jobStatustext = "Teilbefund";
-                        jsonString.SetHeadData(mainHead, true);
+                        jsonContent.SetHeadData(mainHead, true);
                         break;
                 }
 
@@ -241,10 +241,10 @@ namespace BOXRemodeler.Conversions {
                 // The added flag makes sure the current sample is inserted at most once, right
                 // before the first higher-indexed parked sample.
                 if(!added && int.Parse(msample.sample_Index) > int.Parse(jsample.sample_Index)) {
-                    mergedsample.Add(jsonString.getFullData(true).full_samples[0]);
-                    mergedcontent.AddRange(jsonString.getFullData(true).full_singlecont);
-                    if(jsonString.getFullData(true).full_accounting != null && jsonString.getFullData(true).full_accounting.Count > 0)
-                        mergedacc.AddRange(jsonString.getFullData(true).full_accounting);
+                    mergedsample.Add(jsonContent.getFullData(true).full_samples[0]);
+                    mergedcontent.AddRange(jsonContent.getFullData(true).full_singlecont);
+                    if(jsonContent.getFullData(true).full_accounting != null && jsonContent.getFullData(true).full_accounting.Count > 0)
+                        mergedacc.AddRange(jsonContent.getFullData(true).full_accounting);
                     added = true;
                 }
 
@@ -256,21 +256,21 @@ namespace BOXRemodeler.Conversions {
 
             // No parked sample had a higher index, so the current sample goes last.
             if(!added) {
-                mergedsample.Add(jsonString.getFullData(true).full_samples[0]);
-                mergedcontent.AddRange(jsonString.getFullData(true).full_singlecont);
-                if (jsonString.getFullData(true).full_accounting != null && jsonString.getFullData(true).full_accounting.Count > 0)
-                    mergedacc.AddRange(jsonString.getFullData(true).full_accounting);
+                mergedsample.Add(jsonContent.getFullData(true).full_samples[0]);
+                mergedcontent.AddRange(jsonContent.getFullData(true).full_singlecont);
+                if (jsonContent.getFullData(true).full_accounting != null && jsonContent.getFullData(true).full_accounting.Count > 0)
+                    mergedacc.AddRange(jsonContent.getFullData(true).full_accounting);
             }
 
             // The head is set again so that the stored AuftragsID is the requested one, whatever
             // the database row returned.
             mainHead.main_AuftragsID = auftragsID;
-            jsonString.SetHeadData(mainHead, true);
+            jsonContent.SetHeadData(mainHead, true);
             // Billing is dropped for a merged partial report. When the report is final, it carries
             // the billing items of all merged samples.
-            jsonString.SetAccData(mainHead.main_jobStatus == jobStatus.partialReport ? null : mergedacc);
-            jsonString.SetPrbData(mergedsample);
-            jsonString.SetContData(mergedcontent);
+            jsonContent.SetAccData(mainHead.main_jobStatus == jobStatus.partialReport ? null : mergedacc);
+            jsonContent.SetPrbData(mergedsample);
+            jsonContent.SetContData(mergedcontent);
 
             // The park row is identified by AuftragsID together with PrbID. An existing row is
             // overwritten with the new state and JSON.
@@ -294,7 +294,7 @@ namespace BOXRemodeler.Conversions {
                     return null;
             }
 
-            return jsonString;
+            return jsonContent;
         }
 
         /// <summary>

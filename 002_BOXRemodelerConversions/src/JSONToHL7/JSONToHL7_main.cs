@@ -62,9 +62,9 @@ namespace BOXRemodeler.Conversions.JSONToHL7
             switch (convType)
             {
                 case conversionType.JSON_To_HL7_Nordabex:
-                    return convJToL.convertToHL7(jFull, convScheme, currSubLab, out fileEncrypt, pdfFile, writePath);
+                    return convJToHL7.convertToHL7(jFull, convScheme, currSubLab, out fileEncrypt, pdfFile, writePath);
                 case conversionType.JSON_To_HL7_Standard:
-                    return convJToL.convertToHL7(jFull, convScheme, currSubLab, out fileEncrypt, pdfFile, writePath);
+                    return convJToHL7.convertToHL7(jFull, convScheme, currSubLab, out fileEncrypt, pdfFile, writePath);
                 default:
                     // Unhandled conversion types yield null, unlike the empty string returned for
                     // a non-matching sub-laboratory.
@@ -72,7 +72,7 @@ namespace BOXRemodeler.Conversions.JSONToHL7
             }
         }
 
-        JSONToHL7_convert convJToL = new JSONToHL7_convert();
+        JSONToHL7_convert convJToHL7 = new JSONToHL7_convert();
 
     }
 

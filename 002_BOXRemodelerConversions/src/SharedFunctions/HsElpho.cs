@@ -15,7 +15,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
         /// Returns curve points with X counting from 1 and peak pairs. Any parse failure in the
         /// curve yields two empty arrays.
         /// </summary>
-        public (PointF[] Peaks, PointF[] Dips) ExtractPoints(string input)
+        public (PointF[] Points, PointF[] Peaks) ExtractPoints(string input)
         {
             var emptyPoints = (Array.Empty<PointF>(), Array.Empty<PointF>());
 

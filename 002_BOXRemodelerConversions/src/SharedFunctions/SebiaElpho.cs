@@ -124,15 +124,15 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                             if (graphicData.LastIndexOf(",0,0,0") > Math.Max(-1, graphicData.Length - 30)) { graphicData = graphicData.Substring(0, graphicData.LastIndexOf(",0,")); }
                         }
                         catch { }
-                        foreach (string Dimesion in graphicData.Split(","))
+                        foreach (string pointValue in graphicData.Split(","))
                         {
                             try
                             {
                                 // Comma-separated decimal heights. An "F" prefix marks a dip and
                                 // is stripped before parsing.
-                                curvePoints.Add(new Point(curvePoints.Count + 1, int.Parse(Dimesion.Replace("F", ""))));
-                                if (maxPoint < int.Parse(Dimesion.Replace("F", ""))) { maxPoint = int.Parse(Dimesion.Replace("F", "")); }
-                                if (Dimesion.StartsWith("F") && curvePoints.Count > 20) { minPoints.Add(new Point(curvePoints.Count, int.Parse(Dimesion.Replace("F", "")))); }
+                                curvePoints.Add(new Point(curvePoints.Count + 1, int.Parse(pointValue.Replace("F", ""))));
+                                if (maxPoint < int.Parse(pointValue.Replace("F", ""))) { maxPoint = int.Parse(pointValue.Replace("F", "")); }
+                                if (pointValue.StartsWith("F") && curvePoints.Count > 20) { minPoints.Add(new Point(curvePoints.Count, int.Parse(pointValue.Replace("F", "")))); }
                             }
                             catch { }
                         }
@@ -146,21 +146,21 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                         // maxPoint stays 0.
                         if (s.Length != 3) { return; }
                         double wP = (height * 0.73) / maxPoint;
-                        foreach (string Dimesion in s[1].Split("|"))
+                        foreach (string pointValue in s[1].Split("|"))
                         {
                             try
                             {
-                                curvePoints.Add(new Point(curvePoints.Count + 1, int.Parse(Dimesion.Replace("F", ""))));
-                                if (maxPoint < int.Parse(Dimesion.Replace("F", ""))) { maxPoint = int.Parse(Dimesion.Replace("F", "")); }
+                                curvePoints.Add(new Point(curvePoints.Count + 1, int.Parse(pointValue.Replace("F", ""))));
+                                if (maxPoint < int.Parse(pointValue.Replace("F", ""))) { maxPoint = int.Parse(pointValue.Replace("F", "")); }
                             }
                             catch { }
                         }
-                        foreach (string Dimesion in s[2].Split("|"))
+                        foreach (string dipValue in s[2].Split("|"))
                         {
                             try
                             {
                                 // Each "x,y" pair gives the dip's position and height.
-                                minPoints.Add(new Point(int.Parse(Dimesion.Split(",")[0]), int.Parse(Dimesion.Split(",")[1])));
+                                minPoints.Add(new Point(int.Parse(dipValue.Split(",")[0]), int.Parse(dipValue.Split(",")[1])));
                             }
                             catch { }
                         }
@@ -223,9 +223,9 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                     lImgPeaks.Add(new List<PointF>());
                     // Peak bounds count back from the array end. A value larger than the point
                     // count gives a negative index and throws.
-                    for (int I = ar.Length - lPeak.Value; I <= ar.Length - lPeak.Key; I++)
+                    for (int i = ar.Length - lPeak.Value; i <= ar.Length - lPeak.Key; i++)
                     {
-                        lImgPeaks[lImgPeaks.Count - 1].Add(ar[I]);
+                        lImgPeaks[lImgPeaks.Count - 1].Add(ar[i]);
                     }
                 }
             }

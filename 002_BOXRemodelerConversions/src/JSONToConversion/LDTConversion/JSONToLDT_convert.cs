@@ -858,15 +858,15 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                 {
                     if (isMIBI) 
                     {
-                        string inittialLDTField = constrCont.LDTField;
+                        string initialLDTField = constrCont.LDTField;
                         // Each replace dictionary that contains the current field number maps it
                         // on, in order. That means later dictionaries can rename the result of an
                         // earlier one.
-                        foreach (var fieldDict in mibiFieldReplace.Where(fieldDict => fieldDict.ContainsKey(inittialLDTField))) 
+                        foreach (var fieldDict in mibiFieldReplace.Where(fieldDict => fieldDict.ContainsKey(initialLDTField))) 
                         {
-                            inittialLDTField = fieldDict[inittialLDTField];
+                            initialLDTField = fieldDict[initialLDTField];
                         }
-                        retCont.Add(new LDTRow(inittialLDTField, ldtRow));
+                        retCont.Add(new LDTRow(initialLDTField, ldtRow));
                     } else
                     {
                         retCont.Add(new LDTRow(constrCont.LDTField, ldtRow));
@@ -881,9 +881,9 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             return new List<LDTRow>();
         }
 
-        private static string ApplyRules(JSON_snglcontent jSngl, ConversionLDT_snglData constrCont, string hstri)
+        private static string ApplyRules(JSON_snglcontent jSngl, ConversionLDT_snglData constrCont, string hstring)
         {
-            hstri = hstri?.Trim();
+            hstring = hstring?.Trim();
 
             // Field 8614 only appears when accounting data is present. Field 5005 only appears
             // when the first accounting entry has an acc_IDCount above 1.
@@ -892,8 +892,8 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
 
             // A numeric LDTContentInfo zero-pads the value to that width. For example, with 5,
             // "42" becomes "00042". FilterType and the Copy branch also read this same setting.
-            if (!int.TryParse(constrCont.LDTContentInfo, out int intLenInfo)) return hstri;
-            else return hstri?.PadLeft(intLenInfo, '0');
+            if (!int.TryParse(constrCont.LDTContentInfo, out int intLenInfo)) return hstring;
+            else return hstring?.PadLeft(intLenInfo, '0');
         }
 
         internal string DateTimeToString(DateTime time, string format)
