@@ -88,10 +88,9 @@ namespace BOXRemodeler.Conversions.HL7ToJSON
                             foreach (var scheme in 
                             this.hl7DictScheme[elem.Name][i])
                             {
-                                object val = elem.Fields(i).Value;
                                 // The context segment is passed so a function can treat the same
                                 // field differently depending on the segment before it.
-                                val = hl7Conv.executeFunctions(scheme.Functions, (string)val,scheme.FunctionsParams,scheme.HL7Segment,scheme.HL7SegmentField.Value,lastHL7);
+                                object val = hl7Conv.executeFunctions(scheme.Functions, elem.Fields(i).Value,scheme.FunctionsParams,scheme.HL7Segment,scheme.HL7SegmentField.Value,lastHL7);
                                 data.setHL7ContentMain(scheme.jSONContentField, 
                                     val, scheme.specialField, this.clientSchemeID
                                     );

@@ -125,8 +125,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion
                 i++;
             }
 
-            string toRet;
-            toRet = string.Join(System.Environment.NewLine, toFullParamlist) + System.Environment.NewLine;
+            string toRet = string.Join(System.Environment.NewLine, toFullParamlist) + System.Environment.NewLine;
             toRet += newLDTContent + (newLDTContent.EndsWith(System.Environment.NewLine) ? "" : System.Environment.NewLine);
             string endContent = convJToL.ConvertSnglContent(jFull, convScheme.LDTEndSatz, false, false, false);
             // A lone "\n" counts as no end content, so no empty end record is appended.

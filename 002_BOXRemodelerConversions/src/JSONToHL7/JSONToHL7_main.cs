@@ -25,14 +25,14 @@ namespace BOXRemodeler.Conversions.JSONToHL7
             SubLabClass currSubLab = null;
             // The sub-laboratory check and lookup run only when a lab list and an origin sub-ID
             // are both given; otherwise currSubLab stays null and conversion still proceeds.
-            if (!(labClasses is null) && !(string.IsNullOrEmpty(jFull.full_maindetail.main_OriginSubID)))
+            if (labClasses != null && !string.IsNullOrEmpty(jFull.full_maindetail.main_OriginSubID))
             {
                 // Check if Conversion is valid for this sublab
-                if (!(convScheme.subLabs is null))
+                if (convScheme.subLabs != null)
                 {
                     // A null or empty sub-lab list on the scheme means the conversion applies to
                     // every sub-laboratory.
-                    if (!(convScheme.subLabs.Count == 0))
+                    if (convScheme.subLabs.Count != 0)
                     {
                         // Guid.Parse throws a FormatException if main_OriginSubID is not a valid
                         // GUID.

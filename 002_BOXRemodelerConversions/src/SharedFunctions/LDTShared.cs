@@ -42,7 +42,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                     // "012".
                     ldtLength = (ldtDataField.Length + ldtDataContent.Length + 5 + addedLength).ToString();
                     // Above 999 the padding count goes negative and the string constructor throws.
-                    ldtLength = new string('0', 3 - ldtLength.ToString().Length) + ldtLength;
+                    ldtLength = new string('0', 3 - ldtLength.Length) + ldtLength;
                     ldtField = ldtDataField;
                     ldtContent = ldtDataContent;
                 }

@@ -110,12 +110,9 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                         while (graphicData.Length >= 4);
                     }
                     break;
-                // maxPoint is still 0 here, so the unused wP is infinity and nothing divides by it
-                // later in this branch.
                 case InputValue.MolisStandard:
                     {
                         curvePoints.Add(new Point(0, 0));
-                        double wP = (height * 0.73) / maxPoint;
                         try
                         {
                             // A trailing ",0,0,0" padding run within the last 30 chars is cut at
@@ -145,7 +142,6 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                         // Anything but three ';' sections leaves only the origin point, and
                         // maxPoint stays 0.
                         if (s.Length != 3) { return; }
-                        double wP = (height * 0.73) / maxPoint;
                         foreach (string pointValue in s[1].Split("|"))
                         {
                             try
@@ -213,7 +209,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
             {
                 lPoints.Add(new PointF((float)(lPoint.X * wX), (float)(height * 0.74 - lPoint.Y * wP)));
                 // Every baseline point has the same Y; together they form the flat axis line.
-                lImgCurve.Add(new PointF((float)(lPoint.X * wX), (float)(height * 0.74 - 0)));
+                lImgCurve.Add(new PointF((float)(lPoint.X * wX), (float)(height * 0.74)));
             }
             if (peakDef.Count > 0)
             {
@@ -259,8 +255,7 @@ namespace BOXRemodeler.Conversions.SharedFunctions
                     lPc.Add(new PointF(lPoi[0].X, lPoi[0].Y - 0.5F));
                     lPc.Add(new PointF(lPoi[lPoi.Count - 1].X, lPoi[lPoi.Count - 1].Y - 0.5F));
                     lPc.Add(new PointF(lPoi[lPoi.Count - 1].X, (float)(height * 0.74)));
-                    List<PointF> pp = lPc;
-                    g.FillPolygon(Brushes.Gray, pp.ToArray());
+                    g.FillPolygon(Brushes.Gray, lPc.ToArray());
                     float minHeight = 0;
                     foreach (PointF lPt in lPoi)
                     {

@@ -70,10 +70,10 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             // Field 8403 takes the fee-schedule code; any other field gets the payroll category.
             if (ldtField == "8403")
             {
-                return new Converters().GetScaleOfFees(accountingType);
+                return GetScaleOfFees(accountingType);
             }
             else
-                return new Converters().GetPayrollCategory(accountingType);
+                return GetPayrollCategory(accountingType);
         }
         public string GetAccountingTypeLdt3(string ldtField, jobAccountingType accountingType)
         {
@@ -81,10 +81,10 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
             // category code.
             if (ldtField == "7303")
             {
-                return new Converters().GetScaleOfFeesLdt3(accountingType);
+                return GetScaleOfFeesLdt3(accountingType);
             }
             else
-                return new Converters().GetPayrollCategoryLdt3(accountingType);
+                return GetPayrollCategoryLdt3(accountingType);
         }
         public string GetTestStatus(parameterStatus parameterStatus)
         {

@@ -324,7 +324,7 @@ namespace BOXRemodeler.Conversions.JSONToConversion.LDTConversion
                         Dictionary<string, object> fieldContent = new Dictionary<string, object>() { { "Standard", int_SubClass } };
                         // The dictionary always holds "Standard", so the lookup cannot fail. Any
                         // other key is read as a property of the sub-lab object.
-                        if (!fieldContent.TryGetValue("Standard", out var oReturn)) return jField; ;
+                        if (!fieldContent.TryGetValue("Standard", out var oReturn)) return jField;
                         var retContent = oReturn?.GetPropertyValue(jField);
                         return retContent.ToString();
                     }

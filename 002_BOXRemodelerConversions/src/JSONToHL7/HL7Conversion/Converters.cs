@@ -20,12 +20,12 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
         {
             if (contentInfo == IsFloat && !IsDouble(value))
             {
-                return null!;
+                return null;
             }
 
             if (contentInfo == IsAlphaNumeric && IsDouble(value))
             {
-                return null!;
+                return null;
             }
             return value;
         }
@@ -64,8 +64,7 @@ namespace BOXRemodeler.Conversions.JSONToHL7.HL7Conversion
 
         public string GetAccountingType(jobAccountingType accountingType)
         {
-            Converters converters = new Converters();
-            return converters.GetPayrollCategory(accountingType);
+            return GetPayrollCategory(accountingType);
         }
 
         public string GetTestStatus(parameterStatus parameterStatus)
